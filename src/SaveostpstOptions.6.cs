@@ -1,0 +1,280 @@
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
+using Aspose.Email.Mapi;
+using System.IO;
+using System.Linq;
+using MRG.Controls.UI;
+using System.Runtime.CompilerServices;
+
+
+namespace CymeFen
+{
+    public partial class SaveostpstOptions : Form
+    {
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void SaveInMSGAndEmlONLINE(string ONLINESignalFile, string CompletePathofMsgAndEmlFile, string Type)
+        {
+            // Any exception from parsing, copying or saving is swallowed, so the caller gets no
+            // signal and a file may not be written.
+            try
+            {
+                Mime msg = Mime.Parse(ONLINESignalFile);
+                MimeEntity[] mimeEntities = msg.MimeEntities;
+
+                MapiMessage newMsg = new MapiMessage();
+
+                // With no MIME entities, nothing is copied and an empty message is still saved to
+                // the path.
+                if (mimeEntities != null)
+                {
+                    try
+                    {
+                        MapiMessageDateTranslation(msg, newMsg);
+                        newMsg.SetMessageFlags(MapiMessageFlags.MSGFLAG_READ);
+                    }
+                    catch
+                    {
+
+                    }
+
+                    var attachsCount = msg.Attachments.Length;
+                    for (int i = 0; i < attachsCount; i++)
+                    {
+                        // Attachments without a Content-Disposition file name are skipped. If
+                        // adding Data throws, DataEncoded is tried, and if that also fails the
+                        // attachment is dropped and the loop goes on.
+                        if (msg.Attachments[i].ContentDisposition_FileName != null)
+                        {
+                            try
+                            {
+                                newMsg.Attachments.Add(msg.Attachments[i].ContentDisposition_FileName, msg.Attachments[i].Data);
+                            }
+                            catch
+                            {
+                                try
+                                {
+                                    newMsg.Attachments.Add(msg.Attachments[i].ContentDisposition_FileName, msg.Attachments[i].DataEncoded);
+                                }
+                                catch
+                                {
+
+                                }
+                            }
+                        }
+                    }
+
+                    try
+                    {
+                        // Body source order is HTML first, then text, then raw entity data.
+                        if (msg.BodyHtml != null)
+                        {
+                            newMsg.SetBodyContent(msg.BodyHtml, BodyContentType.Html);
+                        }
+
+                        else if (msg.BodyText != null)
+                        {
+                            if (msg.BodyText.Contains("<html>"))
+                            {
+                                newMsg.SetBodyContent(msg.BodyText, BodyContentType.Rtf);
+                            }
+
+                            else
+                            {
+                                newMsg.SetBodyContent(msg.BodyText, BodyContentType.PlainText);
+                            }
+                        }
+
+                        else
+                        {
+                            int cw = msg.MimeEntities.Length;
+                            if (cw > 0)
+                            {
+                                // Each entity with data overwrites the body set by the one before,
+                                // so the last entity with data wins.
+                                for (int i = 0; i < cw; i++)
+                                {
+                                    MimeEntity it = msg.MimeEntities[i];
+                                    if (it.Data != null)
+                                    {
+                                        byte[] data = it.Data;
+                                        newMsg.SetBodyContent(GetStringFromBytes(data), BodyContentType.Rtf);
+                                    }
+                                }
+                            }
+                        }
+                    }
+
+                    catch
+                    {
+
+                    }
+                }
+
+                // The comparison is case-sensitive. Only "EMLX" passes explicit save options;
+                // "EML" and every other value use the same one-argument Save.
+                if (Type == "EML")
+                {
+                    newMsg.Save(CompletePathofMsgAndEmlFile);
+                }
+
+                else if (Type == "EMLX")
+                {
+                    newMsg.Save(CompletePathofMsgAndEmlFile, Aspose.Email.SaveOptions.CreateSaveOptions(Aspose.Email.MailMessageSaveType.EmlxFormat));
+                }
+
+                else
+                {
+                    newMsg.Save(CompletePathofMsgAndEmlFile);
+                }
+            }
+            catch
+            {
+
+            }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private static string CleanSQLResourceofinvalidCharacters(string sometext)
+        {
+
+            // Replacements run in this order on the whole string, e.g. "a b-c:d" becomes "abcd". A
+            // null argument throws.
+            sometext = sometext.Replace("/", "");
+            sometext = sometext.Replace(@"\", "");
+            sometext = sometext.Replace("^", "");
+            sometext = sometext.Replace("&", "");
+            sometext = sometext.Replace("\"", "");
+            sometext = sometext.Replace("'", "");
+            sometext = sometext.Replace(@"\n", "");
+            sometext = sometext.Replace(":", "");
+            sometext = sometext.Replace(@"\r", "");
+            sometext = sometext.Replace(@"\s", "");
+            sometext = sometext.Replace(@"\t", "");
+            sometext = sometext.Replace(@"\ ", "");
+            sometext = sometext.Replace(@"\f", "");
+            sometext = sometext.Replace(@"\v", "");
+            sometext = sometext.Replace("-", "");
+            sometext = sometext.Replace(" - ", "");
+            sometext = sometext.Replace(" -- ", "");
+            sometext = sometext.Replace(">", "");
+            sometext = sometext.Replace("\r", "");
+            sometext = sometext.Replace("<<", "");
+            sometext = sometext.Replace("<", "");
+            sometext = sometext.Replace("'", "");
+            sometext = sometext.Replace(">", "");
+            sometext = sometext.Replace(" >", "");
+            sometext = sometext.Replace(" ", "");
+            sometext = sometext.Replace("<", "");
+            sometext = sometext.Replace(" < ", "");
+            sometext = sometext.Replace("  ", "");
+            sometext = sometext.Replace(" ", "");
+
+
+            return sometext;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void pst_path(string folderpath)
+        {
+            // Each prefix of the path is created in turn, e.g. "C:\out\a" checks "C:\", then
+            // "C:\out\", then "C:\out\a\".
+            string[] folders = folderpath.Split(new char[] { '\\' });
+            string constructedPath = @"";
+
+            for (int q = 0; q < folders.Length; q++)
+            {
+                constructedPath = constructedPath + folders[q] + @"\";
+                if (!Directory.Exists(constructedPath))
+                {
+                    Directory.CreateDirectory(constructedPath);
+                }
+            }
+
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public string getPSTPath(string SelectedFolder)
+        {
+
+
+
+            // When checked, dots and colons are removed and the counter appended, e.g. "store.ost"
+            // with Ok7RuQNvRS at 3 gives "storeost-A3". The counter rises on each call, so later
+            // calls get new names.
+            if (a9AkL3c3C3.Checked)
+            {
+                gTtRZnAA61 = DestinationStoreName;
+
+                gTtRZnAA61 = gTtRZnAA61.Replace(@".", "");
+                gTtRZnAA61 = gTtRZnAA61.Replace(@":", "");
+
+                gTtRZnAA61 = gTtRZnAA61 + @"-A" + Ok7RuQNvRS.ToString() + @"";
+                Ok7RuQNvRS++;
+            }
+            else
+            {
+                gTtRZnAA61 = DestinationStoreName;
+            }
+
+            string pstpath = xDMkJ8uRAd + @"\" + gTtRZnAA61 + @".pst";
+
+            // On a name clash, the current time is appended with slashes, colons and spaces
+            // removed. Its format follows the current culture.
+            if (File.Exists(pstpath))
+            {
+                string ts;
+                DateTime RightNow = DateTime.Now;
+                ts = RightNow.ToString();
+                ts = ts.Replace(@"/", "");
+                ts = ts.Replace(@"\", "");
+                ts = ts.Replace(@":", "");
+                ts = ts.Replace(@" ", "");
+                pstpath = xDMkJ8uRAd + @"\" + gTtRZnAA61 + ts + @".pst";
+            }
+
+            // hUNRd6kWiv keeps the path most recently returned.
+            hUNRd6kWiv = pstpath;
+
+            return pstpath;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void BuildTreeNodeList(List<TreeNode> Nodes, TreeNode Node)
+        {
+            // Pre-order walk in which each child is added before its descendants. Node itself is
+            // not added.
+            foreach (TreeNode Child in Node.Nodes)
+            {
+                Nodes.Add(Child);
+                BuildTreeNodeList(Nodes, Child);
+            }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private bool CheckIfCheckedOST(string val)
+        {
+            bool retValue = false;
+            // Returns the Checked state of the first node whose FullPath equals val exactly, or
+            // false when no node matches.
+            foreach (TreeNode n in E94RV9WLYZ)
+            {
+                if (n.FullPath == val)
+                {
+                    if (n.Checked)
+                    {
+                        retValue = true;
+                        break;
+                    }
+
+                    else
+                    {
+                        retValue = false;
+                        break;
+                    }
+                }
+            }
+            return retValue;
+        }
+    }
+}
