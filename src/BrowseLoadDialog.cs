@@ -1,4 +1,4 @@
-using Welbelix;
+using Paravit;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -577,7 +577,7 @@ namespace CymeFen
 		private void btnAddFiles_Click(object e, EventArgs i)
 		{
 			OpenFileDialog openFileDialog = new OpenFileDialog();
-			openFileDialog.Filter = "All Supportive File(*.edb,*.nsf, *.mbx, *.mbox)|*.edb; *.nsf; *.mbx; *.mbox|MDBx Storage File(*.stm)|*.stm";
+			openFileDialog.Filter = "All Supportive File(*.edb,*.nsf, *.mbx, *.mbox, *.ost, *.pst)|*.edb; *.nsf; *.mbx; *.mbox; *.ost; *.pst|MDBx Storage File(*.stm)|*.stm";
 			openFileDialog.Title = "Select one or more files to open";
 			DialogResult dialogResult = openFileDialog.ShowDialog();
 			if (dialogResult == DialogResult.OK)
@@ -689,9 +689,9 @@ namespace CymeFen
 			this.btnBrowseTemp = new System.Windows.Forms.Button();
 			this.btnConvert = new System.Windows.Forms.Button();
 			this.PictureBox1 = new System.Windows.Forms.PictureBox();
-			this.flistBxSourcePath = new Welbelix.FastObjectListView();
-			this.colName = new Welbelix.OLVColumn();
-			this.colStatus = new Welbelix.OLVColumn();
+			this.flistBxSourcePath = new Paravit.FastObjectListView();
+			this.colName = new Paravit.OLVColumn();
+			this.colStatus = new Paravit.OLVColumn();
 			this.btnRemoveAll = new System.Windows.Forms.Button();
 			this.btnAddFolder = new System.Windows.Forms.Button();
 			this.btnAddFiles = new System.Windows.Forms.Button();
@@ -833,7 +833,7 @@ namespace CymeFen
 			this.btnAddFolder.Text = "  Add Folder";
 			this.btnAddFolder.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
 			this.btnAddFolder.UseVisualStyleBackColor = true;
-			this.btnAddFolder.Click += new System.EventHandler(btnRemove_Click);
+			this.btnAddFolder.Click += new System.EventHandler(btnAddFolder_Click);
 			this.btnAddFiles.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
 			this.btnAddFiles.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
 			this.btnAddFiles.ForeColor = System.Drawing.SystemColors.Highlight;
@@ -845,7 +845,7 @@ namespace CymeFen
 			this.btnAddFiles.Text = "  Add a File";
 			this.btnAddFiles.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
 			this.btnAddFiles.UseVisualStyleBackColor = true;
-			this.btnAddFiles.Click += new System.EventHandler(btnAddFolder_Click);
+			this.btnAddFiles.Click += new System.EventHandler(btnAddFiles_Click);
 			this.btnRemove.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
 			this.btnRemove.AutoSize = true;
 			this.btnRemove.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
@@ -858,7 +858,7 @@ namespace CymeFen
 			this.btnRemove.Text = " Remove File";
 			this.btnRemove.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
 			this.btnRemove.UseVisualStyleBackColor = true;
-			this.btnRemove.Click += new System.EventHandler(btnAddFiles_Click);
+			this.btnRemove.Click += new System.EventHandler(btnRemove_Click);
 			this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
 			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
 			this.BackColor = System.Drawing.Color.White;

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Collections.Generic;
 using Microsoft.Win32;
-using Guifreaks.NavigationBar;
 using MRG.Controls.UI;
 
 namespace CymeFen
@@ -549,7 +548,7 @@ namespace CymeFen
                 // As with the other root, this entry precedes its subfolders in gjWl7rtF0g. Errors
                 // are swallowed, so a failure leaves a partly filled tree.
                 gjWl7rtF0g.Add(rootFolder);
-                PopulateFolderTreeView(path, rootNode);
+                EMLPopulateFolderTreeView(path, rootNode);
 
                 if (pvexV9iynb.InvokeRequired)
                 {

@@ -14,7 +14,7 @@ namespace CymeFen {
             this.txtSaveTo = new System.Windows.Forms.TextBox();
             this.lblSaveTo = new System.Windows.Forms.Label();
             this.lblOptions = new System.Windows.Forms.Label();
-            this.olvFolders = new Paravit.FastObjectListView();
+            this.logListView = new Paravit.FastObjectListView();
             this.colSourceFolder = new Paravit.OLVColumn();
             this.olvColumnFileSize = new Paravit.OLVColumn();
             this.olvColumnTotalMessages = new Paravit.OLVColumn();
@@ -23,10 +23,10 @@ namespace CymeFen {
             this.btnBack = new System.Windows.Forms.Button();
             this.btnSrcHelper = new System.Windows.Forms.Button();
             this.lblStatus = new System.Windows.Forms.Label();
-            this.progressBar1 = new System.Windows.Forms.ProgressBar();
-            this.lblMessage1 = new System.Windows.Forms.Label();
+            this.progbar = new System.Windows.Forms.ProgressBar();
+            this.lblMessage = new System.Windows.Forms.Label();
             this.lblTitle = new System.Windows.Forms.Label();
-            this.lblSrcCount = new System.Windows.Forms.Label();
+            this.lblFolder = new System.Windows.Forms.Label();
             this.loadingCircle2 = new MRG.Controls.UI.LoadingCircle();
             this.panelrdn = new System.Windows.Forms.TableLayoutPanel();
             this.rdn_NdayEmails = new System.Windows.Forms.RadioButton();
@@ -47,7 +47,9 @@ namespace CymeFen {
             this.rdn_AllMails = new System.Windows.Forms.RadioButton();
             this.pictureBox1 = new System.Windows.Forms.PictureBox();
             this.label1 = new System.Windows.Forms.Label();
-            ((System.ComponentModel.ISupportInitialize)(this.olvFolders)).BeginInit();
+            this.cmbFileFormat = new System.Windows.Forms.ComboBox();
+            this.txtFileSize = new System.Windows.Forms.TextBox();
+            ((System.ComponentModel.ISupportInitialize)(this.logListView)).BeginInit();
             this.panelrdn.SuspendLayout();
             this.panelAdvanceOption.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.pictureBox1)).BeginInit();
@@ -82,60 +84,60 @@ namespace CymeFen {
             this.lblOptions.Size = new System.Drawing.Size(91, 14);
             this.lblOptions.TabIndex = 4;
             this.lblOptions.Text = "Filter Options";
-            this.lblOptions.Click += new System.EventHandler(this.lblOptions_Click);
+            this.lblOptions.Click += new System.EventHandler(this.max_lenght_combo_SelectedIndexChanged);
             // 
-            // olvFolders
+            // logListView
             // 
-            this.olvFolders.AllColumns.Add(this.colSourceFolder);
-            this.olvFolders.AllColumns.Add(this.olvColumnFileSize);
-            this.olvFolders.AllColumns.Add(this.olvColumnTotalMessages);
-            this.olvFolders.AllowColumnReorder = true;
-            this.olvFolders.AllowDrop = true;
-            this.olvFolders.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-            this.olvFolders.CellEditUseWholeCell = false;
-            this.olvFolders.Columns.AddRange(new System.Windows.Forms.ColumnHeader[] {
+            this.logListView.AllColumns.Add(this.colSourceFolder);
+            this.logListView.AllColumns.Add(this.olvColumnFileSize);
+            this.logListView.AllColumns.Add(this.olvColumnTotalMessages);
+            this.logListView.AllowColumnReorder = true;
+            this.logListView.AllowDrop = true;
+            this.logListView.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+            this.logListView.CellEditUseWholeCell = false;
+            this.logListView.Columns.AddRange(new System.Windows.Forms.ColumnHeader[] {
             this.colSourceFolder,
             this.olvColumnFileSize,
             this.olvColumnTotalMessages});
-            this.olvFolders.Cursor = System.Windows.Forms.Cursors.Default;
-            this.olvFolders.FullRowSelect = true;
-            this.olvFolders.GridLines = true;
-            this.olvFolders.HeaderStyle = System.Windows.Forms.ColumnHeaderStyle.Nonclickable;
-            this.olvFolders.HeaderUsesThemes = true;
-            this.olvFolders.HeaderWordWrap = true;
-            this.olvFolders.HideSelection = false;
-            this.olvFolders.HighlightBackgroundColor = System.Drawing.Color.Empty;
-            this.olvFolders.HighlightForegroundColor = System.Drawing.Color.Empty;
-            this.olvFolders.IncludeColumnHeadersInCopy = true;
-            this.olvFolders.Location = new System.Drawing.Point(10, 346);
-            this.olvFolders.Name = "olvFolders";
-            this.olvFolders.SelectColumnsOnRightClickBehaviour = Paravit.ObjectListView.ColumnSelectBehaviour.Submenu;
-            this.olvFolders.ShowGroups = false;
-            this.olvFolders.ShowImagesOnSubItems = true;
-            this.olvFolders.Size = new System.Drawing.Size(564, 157);
-            this.olvFolders.TabIndex = 6;
-            this.olvFolders.UseCompatibleStateImageBehavior = false;
-            this.olvFolders.UseExplorerTheme = true;
-            this.olvFolders.UseFiltering = true;
-            this.olvFolders.View = System.Windows.Forms.View.Details;
-            this.olvFolders.VirtualMode = true;
+            this.logListView.Cursor = System.Windows.Forms.Cursors.Default;
+            this.logListView.FullRowSelect = true;
+            this.logListView.GridLines = true;
+            this.logListView.HeaderStyle = System.Windows.Forms.ColumnHeaderStyle.Nonclickable;
+            this.logListView.HeaderUsesThemes = true;
+            this.logListView.HeaderWordWrap = true;
+            this.logListView.HideSelection = false;
+            this.logListView.HighlightBackgroundColor = System.Drawing.Color.Empty;
+            this.logListView.HighlightForegroundColor = System.Drawing.Color.Empty;
+            this.logListView.IncludeColumnHeadersInCopy = true;
+            this.logListView.Location = new System.Drawing.Point(10, 346);
+            this.logListView.Name = "logListView";
+            this.logListView.SelectColumnsOnRightClickBehaviour = Paravit.ObjectListView.ColumnSelectBehaviour.Submenu;
+            this.logListView.ShowGroups = false;
+            this.logListView.ShowImagesOnSubItems = true;
+            this.logListView.Size = new System.Drawing.Size(564, 157);
+            this.logListView.TabIndex = 6;
+            this.logListView.UseCompatibleStateImageBehavior = false;
+            this.logListView.UseExplorerTheme = true;
+            this.logListView.UseFiltering = true;
+            this.logListView.View = System.Windows.Forms.View.Details;
+            this.logListView.VirtualMode = true;
             // 
             // colSourceFolder
             // 
-            this.colSourceFolder.AspectName = "Name";
+            this.colSourceFolder.AspectName = "folder_path";
             this.colSourceFolder.FillsFreeSpace = true;
             this.colSourceFolder.Text = "Source Folder";
             this.colSourceFolder.Width = 181;
             // 
             // olvColumnFileSize
             // 
-            this.olvColumnFileSize.AspectName = "FileSize";
-            this.olvColumnFileSize.Text = "File Size";
+            this.olvColumnFileSize.AspectName = "saved_message_count";
+            this.olvColumnFileSize.Text = "Saved Messages";
             this.olvColumnFileSize.Width = 120;
             // 
             // olvColumnTotalMessages
             // 
-            this.olvColumnTotalMessages.AspectName = "TotalCount";
+            this.olvColumnTotalMessages.AspectName = "loaded_message_count";
             this.olvColumnTotalMessages.Text = "Total Messages";
             this.olvColumnTotalMessages.Width = 120;
             // 
@@ -160,7 +162,7 @@ namespace CymeFen {
             this.btnStart.Text = "Finish";
             this.btnStart.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
             this.btnStart.UseVisualStyleBackColor = false;
-            this.btnStart.Click += new System.EventHandler(this.btnFinish_Click);
+            this.btnStart.Click += new System.EventHandler(this.BtnCancel_Click);
             // 
             // btnBack
             // 
@@ -175,7 +177,7 @@ namespace CymeFen {
             this.btnBack.Text = "Save to..";
             this.btnBack.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
             this.btnBack.UseVisualStyleBackColor = false;
-            this.btnBack.Click += new System.EventHandler(this.btnBack_Click);
+            this.btnBack.Click += new System.EventHandler(this.btn_save_Click);
             // 
             // btnSrcHelper
             // 
@@ -190,7 +192,7 @@ namespace CymeFen {
             this.btnSrcHelper.Text = "Browse..";
             this.btnSrcHelper.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
             this.btnSrcHelper.UseVisualStyleBackColor = false;
-            this.btnSrcHelper.Click += new System.EventHandler(this.btnSrcHelper_Click);
+            this.btnSrcHelper.Click += new System.EventHandler(this.btn_back_Click);
             // 
             // lblStatus
             // 
@@ -203,23 +205,23 @@ namespace CymeFen {
             this.lblStatus.TabIndex = 13;
             this.lblStatus.Text = "Status";
             // 
-            // progressBar1
+            // progbar
             // 
-            this.progressBar1.Location = new System.Drawing.Point(12, 527);
-            this.progressBar1.Name = "progressBar1";
-            this.progressBar1.Size = new System.Drawing.Size(562, 16);
-            this.progressBar1.TabIndex = 16;
+            this.progbar.Location = new System.Drawing.Point(12, 527);
+            this.progbar.Name = "progbar";
+            this.progbar.Size = new System.Drawing.Size(562, 16);
+            this.progbar.TabIndex = 16;
             // 
-            // lblMessage1
+            // lblMessage
             // 
-            this.lblMessage1.AutoSize = true;
-            this.lblMessage1.BackColor = System.Drawing.Color.Transparent;
-            this.lblMessage1.Font = new System.Drawing.Font("Segoe UI", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.lblMessage1.Location = new System.Drawing.Point(12, 507);
-            this.lblMessage1.Name = "lblMessage1";
-            this.lblMessage1.Size = new System.Drawing.Size(133, 13);
-            this.lblMessage1.TabIndex = 19;
-            this.lblMessage1.Text = "No items to be imported.";
+            this.lblMessage.AutoSize = true;
+            this.lblMessage.BackColor = System.Drawing.Color.Transparent;
+            this.lblMessage.Font = new System.Drawing.Font("Segoe UI", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.lblMessage.Location = new System.Drawing.Point(12, 507);
+            this.lblMessage.Name = "lblMessage";
+            this.lblMessage.Size = new System.Drawing.Size(133, 13);
+            this.lblMessage.TabIndex = 19;
+            this.lblMessage.Text = "No items to be imported.";
             // 
             // lblTitle
             // 
@@ -233,14 +235,14 @@ namespace CymeFen {
             this.lblTitle.TabIndex = 29;
             this.lblTitle.Text = "Mailbox Details";
             // 
-            // lblSrcCount
+            // lblFolder
             // 
-            this.lblSrcCount.AutoSize = true;
-            this.lblSrcCount.Location = new System.Drawing.Point(58, 559);
-            this.lblSrcCount.Name = "lblSrcCount";
-            this.lblSrcCount.Size = new System.Drawing.Size(28, 13);
-            this.lblSrcCount.TabIndex = 30;
-            this.lblSrcCount.Text = "none";
+            this.lblFolder.AutoSize = true;
+            this.lblFolder.Location = new System.Drawing.Point(58, 559);
+            this.lblFolder.Name = "lblFolder";
+            this.lblFolder.Size = new System.Drawing.Size(28, 13);
+            this.lblFolder.TabIndex = 30;
+            this.lblFolder.Text = "none";
             // 
             // loadingCircle2
             // 
@@ -299,7 +301,7 @@ namespace CymeFen {
             this.rdn_NdayEmails.Text = "Get emails of last N days";
             this.rdn_NdayEmails.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
             this.rdn_NdayEmails.UseVisualStyleBackColor = true;
-            this.rdn_NdayEmails.CheckedChanged += new System.EventHandler(this.rdn_NdayEmails_CheckedChanged);
+            this.rdn_NdayEmails.CheckedChanged += new System.EventHandler(this.cbprotectionenabledisable_CheckedChanged);
             // 
             // panelAdvanceOption
             // 
@@ -321,7 +323,7 @@ namespace CymeFen {
             this.chkAdvanceOption.TabIndex = 33;
             this.chkAdvanceOption.Text = "EndDate";
             this.chkAdvanceOption.UseVisualStyleBackColor = true;
-            this.chkAdvanceOption.CheckedChanged += new System.EventHandler(this.chkAdvanceOption_CheckedChanged);
+            this.chkAdvanceOption.CheckedChanged += new System.EventHandler(this.cbfilesplit_CheckedChanged);
             // 
             // advLabel
             // 
@@ -376,7 +378,7 @@ namespace CymeFen {
             this.rdn_bymonth.Text = "emails by ...";
             this.rdn_bymonth.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
             this.rdn_bymonth.UseVisualStyleBackColor = true;
-            this.rdn_bymonth.CheckedChanged += new System.EventHandler(this.rdn_bymonth_CheckedChanged);
+            this.rdn_bymonth.CheckedChanged += new System.EventHandler(this.kryptonRadioButton1_CheckedChanged);
             // 
             // rdn_bydate
             // 
@@ -388,7 +390,7 @@ namespace CymeFen {
             this.rdn_bydate.Text = "emails by date";
             this.rdn_bydate.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
             this.rdn_bydate.UseVisualStyleBackColor = true;
-            this.rdn_bydate.CheckedChanged += new System.EventHandler(this.rdn_bydate_CheckedChanged);
+            this.rdn_bydate.CheckedChanged += new System.EventHandler(this.kryptonRadioButton2_CheckedChanged);
             // 
             // rdn_dateRange
             // 
@@ -400,7 +402,7 @@ namespace CymeFen {
             this.rdn_dateRange.Text = "datewise ...";
             this.rdn_dateRange.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
             this.rdn_dateRange.UseVisualStyleBackColor = true;
-            this.rdn_dateRange.CheckedChanged += new System.EventHandler(this.rdn_dateRange_CheckedChanged);
+            this.rdn_dateRange.CheckedChanged += new System.EventHandler(this.kryptonRadioButton3_CheckedChanged);
             // 
             // rdn_DBX
             // 
@@ -412,7 +414,7 @@ namespace CymeFen {
             this.rdn_DBX.Text = "emails from ";
             this.rdn_DBX.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
             this.rdn_DBX.UseVisualStyleBackColor = true;
-            this.rdn_DBX.CheckedChanged += new System.EventHandler(this.rdn_DBX_CheckedChanged);
+            this.rdn_DBX.CheckedChanged += new System.EventHandler(this.kryptonRadioButton5_CheckedChanged);
             // 
             // rdn_IMAP
             // 
@@ -424,7 +426,7 @@ namespace CymeFen {
             this.rdn_IMAP.Text = "emails from ";
             this.rdn_IMAP.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
             this.rdn_IMAP.UseVisualStyleBackColor = true;
-            this.rdn_IMAP.CheckedChanged += new System.EventHandler(this.rdn_IMAP_CheckedChanged);
+            this.rdn_IMAP.CheckedChanged += new System.EventHandler(this.kryptonRadioButton6_CheckedChanged);
             // 
             // rdn_bySubject
             // 
@@ -436,7 +438,7 @@ namespace CymeFen {
             this.rdn_bySubject.Text = "emails from ";
             this.rdn_bySubject.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
             this.rdn_bySubject.UseVisualStyleBackColor = true;
-            this.rdn_bySubject.CheckedChanged += new System.EventHandler(this.rdn_bySubject_CheckedChanged);
+            this.rdn_bySubject.CheckedChanged += new System.EventHandler(this.cbsingleperf_CheckedChanged);
             // 
             // rdn_NewMails
             // 
@@ -448,7 +450,7 @@ namespace CymeFen {
             this.rdn_NewMails.Text = "emails from ";
             this.rdn_NewMails.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
             this.rdn_NewMails.UseVisualStyleBackColor = true;
-            this.rdn_NewMails.CheckedChanged += new System.EventHandler(this.rdn_NewMails_CheckedChanged);
+            this.rdn_NewMails.CheckedChanged += new System.EventHandler(this.cbmultipleperf_CheckedChanged);
             // 
             // rdn_SharePoint
             // 
@@ -460,7 +462,7 @@ namespace CymeFen {
             this.rdn_SharePoint.Text = "emails from ";
             this.rdn_SharePoint.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
             this.rdn_SharePoint.UseVisualStyleBackColor = true;
-            this.rdn_SharePoint.CheckedChanged += new System.EventHandler(this.rdn_SharePoint_CheckedChanged);
+            this.rdn_SharePoint.CheckedChanged += new System.EventHandler(this.cbprotectionenable_CheckedChanged);
             // 
             // rdn_IncludeSub
             // 
@@ -472,7 +474,7 @@ namespace CymeFen {
             this.rdn_IncludeSub.Text = "emails from ";
             this.rdn_IncludeSub.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
             this.rdn_IncludeSub.UseVisualStyleBackColor = true;
-            this.rdn_IncludeSub.CheckedChanged += new System.EventHandler(this.rdn_IncludeSub_CheckedChanged);
+            this.rdn_IncludeSub.CheckedChanged += new System.EventHandler(this.cbprotectiondisable_CheckedChanged);
             // 
             // rdn_AllMails
             // 
@@ -484,7 +486,7 @@ namespace CymeFen {
             this.rdn_AllMails.Text = "All emails";
             this.rdn_AllMails.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
             this.rdn_AllMails.UseVisualStyleBackColor = true;
-            this.rdn_AllMails.CheckedChanged += new System.EventHandler(this.rdn_AllMails_CheckedChanged);
+            this.rdn_AllMails.CheckedChanged += new System.EventHandler(this.cbmsg_CheckedChanged);
             // 
             // pictureBox1
             // 
@@ -510,25 +512,55 @@ namespace CymeFen {
             this.label1.Text = "Windows 7,Vista,XP and server - w/SQL EXPRESS, OS: 32 and 64 bit (includes Window" +
                 "s 8 and 10)";
             // 
+            // cmbFileFormat
+            // 
+            this.cmbFileFormat.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.cmbFileFormat.FormattingEnabled = true;
+            this.cmbFileFormat.Items.AddRange(new object[] {
+            "PST",
+            "MSG",
+            "MSG\\UNICODE",
+            "MSG\\ANSI",
+            "PDF",
+            "EML",
+            "EML\\Multi Folder PST",
+            "MBOX",
+            "EMLX",
+            "HTML"});
+            this.cmbFileFormat.Location = new System.Drawing.Point(120, 132);
+            this.cmbFileFormat.Name = "cmbFileFormat";
+            this.cmbFileFormat.Size = new System.Drawing.Size(150, 21);
+            this.cmbFileFormat.TabIndex = 47;
+            // 
+            // txtFileSize
+            // 
+            this.txtFileSize.Location = new System.Drawing.Point(280, 132);
+            this.txtFileSize.Name = "txtFileSize";
+            this.txtFileSize.Size = new System.Drawing.Size(40, 20);
+            this.txtFileSize.TabIndex = 48;
+            this.txtFileSize.Text = "1";
+            // 
             // SaveostpstOptions
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.BackColor = System.Drawing.Color.White;
             this.ClientSize = new System.Drawing.Size(586, 641);
+            this.Controls.Add(this.txtFileSize);
+            this.Controls.Add(this.cmbFileFormat);
             this.Controls.Add(this.label1);
             this.Controls.Add(this.pictureBox1);
             this.Controls.Add(this.panelrdn);
             this.Controls.Add(this.loadingCircle2);
-            this.Controls.Add(this.lblSrcCount);
+            this.Controls.Add(this.lblFolder);
             this.Controls.Add(this.lblTitle);
-            this.Controls.Add(this.lblMessage1);
-            this.Controls.Add(this.progressBar1);
+            this.Controls.Add(this.lblMessage);
+            this.Controls.Add(this.progbar);
             this.Controls.Add(this.lblStatus);
             this.Controls.Add(this.statusStrip1);
             this.Controls.Add(this.btnStart);
             this.Controls.Add(this.btnBack);
-            this.Controls.Add(this.olvFolders);
+            this.Controls.Add(this.logListView);
             this.Controls.Add(this.lblOptions);
             this.Controls.Add(this.lblSaveTo);
             this.Controls.Add(this.btnSrcHelper);
@@ -542,7 +574,7 @@ namespace CymeFen {
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             this.Text = "galnoRo OST to PST Converter";
             this.Load += new System.EventHandler(this.SaveostpstOptions_Load);
-            ((System.ComponentModel.ISupportInitialize)(this.olvFolders)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.logListView)).EndInit();
             this.panelrdn.ResumeLayout(false);
             this.panelrdn.PerformLayout();
             this.panelAdvanceOption.ResumeLayout(false);
@@ -557,13 +589,15 @@ namespace CymeFen {
         /// Disabled, so the user cannot type a path here.
         /// </summary>
         public System.Windows.Forms.TextBox txtSaveTo;
+        private System.Windows.Forms.ComboBox cmbFileFormat;
+        private System.Windows.Forms.TextBox txtFileSize;
         private System.Windows.Forms.Label lblSaveTo;
         private System.Windows.Forms.Label lblOptions;
         /// <summary>
-        /// Columns read row properties by the names "Name", "FileSize" and "TotalCount", so
+        /// Columns read row fields by the names "folder_path", "saved_message_count" and "loaded_message_count", so
         /// renaming those properties leaves the cells blank without any build error.
         /// </summary>
-        private Paravit.FastObjectListView olvFolders;
+        private Paravit.FastObjectListView logListView;
         private Paravit.OLVColumn colSourceFolder;
         private Paravit.OLVColumn olvColumnFileSize;
         private Paravit.OLVColumn olvColumnTotalMessages;
@@ -572,10 +606,10 @@ namespace CymeFen {
         private System.Windows.Forms.Button btnBack;
         private System.Windows.Forms.Button btnSrcHelper;
         private System.Windows.Forms.Label lblStatus;
-        private System.Windows.Forms.ProgressBar progressBar1;
-        private System.Windows.Forms.Label lblMessage1;
+        private System.Windows.Forms.ProgressBar progbar;
+        private System.Windows.Forms.Label lblMessage;
         private System.Windows.Forms.Label lblTitle;
-        private System.Windows.Forms.Label lblSrcCount;
+        private System.Windows.Forms.Label lblFolder;
         private MRG.Controls.UI.LoadingCircle loadingCircle2;
         private System.Windows.Forms.TableLayoutPanel panelrdn;
         public System.Windows.Forms.RadioButton rdn_NdayEmails;

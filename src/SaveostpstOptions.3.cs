@@ -5,8 +5,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using Aspose.Email;
-using Aspose.Email.Client;
-using NativeExchangeClient;
 using Aspose.Email.Mapi;
 using MailEncoding;
 
@@ -20,21 +18,21 @@ namespace CymeFen
 		/// </summary>
 		public SaveostpstOptions()
 		{
-			xDMkJ8uRAd = "";
-			JpUR9CmZuR = new List<ExMailHeaderClass>();
+			destinationPSTPath = "";
+			mailHeaders = new List<ExMailHeaderClass>();
 			// Fourteen slots, each starting as an empty string rather than null.
-			K11RkUiGj7 = new string[] { "", "", "", "", "", "", "", "", "", "", "", "", "", "" };
-			bTBR49sA2x = "";
-			HaAR8t22W6 = string.Empty;
-			g6YRqx9vwO = string.Empty;
-			EbkRF0dK5H = string.Empty;
-			cpCRHD0s4n = string.Empty;
-			AD7R1LEMQ1 = string.Empty;
-			T9pRlspLoV = string.Empty;
-			gTtRZnAA61 = "";
-			hUNRd6kWiv = "";
-			E94RV9WLYZ = new List<TreeNode>();
-			ha0R2yjoIi = new Hashtable();
+			selectedFiles = new string[] { "", "", "", "", "", "", "", "", "", "", "", "", "", "" };
+			currentFileName = "";
+			outputFolderPath = string.Empty;
+			outputFileName = string.Empty;
+			outputExtension = string.Empty;
+			folderPath = string.Empty;
+			subFolderPath = string.Empty;
+			savePath = string.Empty;
+			currentFolderName = "";
+			currentFolderPath = "";
+			selectedNodes = new List<TreeNode>();
+			folderTable = new Hashtable();
 			// The fields are set before InitializeComponent, so anything it triggers already finds
 			// them holding their empty values.
 			InitializeComponent();
@@ -46,98 +44,98 @@ namespace CymeFen
 		/// </summary>
 		public TreeView treeView
 		{
-			get { return CHWRMSIu92; }
-			set { CHWRMSIu92 = value; }
+			get { return targetTreeView; }
+			set { targetTreeView = value; }
 		}
 
 		public string SoftwareAs
 		{
-			get { return UVlRXUNTDG; }
-			set { UVlRXUNTDG = value; }
+			get { return sourceFilePath; }
+			set { sourceFilePath = value; }
 		}
 
 		public string DestinationStoreName
 		{
-			get { return YSfRn3kWAY; }
-			set { YSfRn3kWAY = value; }
+			get { return targetFilePath; }
+			set { targetFilePath = value; }
 		}
 
 		public string SourceOSTPath
 		{
-			get { return Bl6R3TZCaP; }
-			set { Bl6R3TZCaP = value; }
+			get { return statusText; }
+			set { statusText = value; }
 		}
 
 		public List<clsFolderList> FolderList
 		{
-			get { return zXXRi7guDV; }
-			set { zXXRi7guDV = value; }
+			get { return folderList; }
+			set { folderList = value; }
 		}
 
 		public Product pd
 		{
-			get { return QnqRtXhGGg; }
-			set { QnqRtXhGGg = value; }
+			get { return product; }
+			set { product = value; }
 		}
 
 		public List<string> LstSpecialCharaters
 		{
-			get { return rGSRr3bfaN; }
-			set { rGSRr3bfaN = value; }
+			get { return selctedPst_Folder_Label; }
+			set { selctedPst_Folder_Label = value; }
 		}
 
 		public string tempPath
 		{
-			get { return ETkRse53Lp; }
-			set { ETkRse53Lp = value; }
+			get { return selectedFormat; }
+			set { selectedFormat = value; }
 		}
 
 		public List<ExMailBoxDetailsClass> AllMailBoxDetails
 		{
-			get { return HOsRvp0C7J; }
-			set { HOsRvp0C7J = value; }
+			get { return pstFileNames; }
+			set { pstFileNames = value; }
 		}
 
 		public List<ExMailBoxFolderTreeClass> AllMailboxFolderTreeList
 		{
-			get { return KKURP4Eami; }
-			set { KKURP4Eami = value; }
+			get { return mailBoxFolderTree; }
+			set { mailBoxFolderTree = value; }
 		}
 
 		public List<ExMailBoxTableList> AllTableList
 		{
-			get { return qinRbgOkm2; }
-			set { qinRbgOkm2 = value; }
+			get { return mailBoxTables; }
+			set { mailBoxTables = value; }
 		}
 
 		public object ExVeddbSession
 		{
-			get { return iAxRwg4mQS; }
-			set { iAxRwg4mQS = value; }
+			get { return syncLock; }
+			set { syncLock = value; }
 		}
 
 		public Hashtable HashListOfTables
 		{
-			get { return CWmRKBEbne; }
-			set { CWmRKBEbne = value; }
+			get { return processedFolderTable; }
+			set { processedFolderTable = value; }
 		}
 
 		public CymeFen MailBoxRecovery
 		{
-			get { return MXtRphYy9X; }
-			set { MXtRphYy9X = value; }
+			get { return mainForm; }
+			set { mainForm = value; }
 		}
 
 		public bool ispubdb
 		{
-			get { return fIMRQeAh53; }
-			set { fIMRQeAh53 = value; }
+			get { return isRunning; }
+			set { isRunning = value; }
 		}
 
 		public List<sourceFileList> sourceFileListData
 		{
-			get { return rSgR0EwvMj; }
-			set { rSgR0EwvMj = value; }
+			get { return MySource; }
+			set { MySource = value; }
 		}
 	}
 }

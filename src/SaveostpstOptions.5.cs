@@ -6,7 +6,7 @@ using System.IO;
 using System.Text;
 using System.Text.RegularExpressions;
 using Aspose.Email.Storage.Pst;
-using normeFen;
+using CymeFen.Properties;
 using System.Management;
 using MRG.Controls.UI;
 using System.Xml.Linq;
@@ -21,9 +21,9 @@ namespace CymeFen
         private void BtnCancel_Click(object sender, EventArgs e)
         {
             // In log mode this button sets the flag instead of closing the form.
-            if (JhrksNt1mo.Text == Resources.show_logs)
+            if (label1.Text == Resources.show_logs)
             {
-                ghMRxTegW4 = true;
+                IsForceClose = true;
                 return;
             }
             Close();
@@ -33,48 +33,48 @@ namespace CymeFen
         /// Opens the PST at Destination or creates it in Unicode format. An existing file that
         /// cannot be opened is deleted and recreated, so its contents are lost.
         /// </summary>
-        void createdsdtpst(string Destination, string ostgName)
+        void CreateStore(string Destination, string ostgName)
         {
-            if (a9AkL3c3C3.Checked)
+            if (chkAdvanceOption.Checked)
             {
-                ostgName = gTtRZnAA61;
+                ostgName = currentFolderName;
             }
             else
             {
-                ostgName = gTtRZnAA61;
+                ostgName = currentFolderName;
             }
             // Reusing an existing file means a repeated run writes into the same store.
             if (!File.Exists(Destination))
             {
-                O4Tkzhwibs = PersonalStorage.Create(Destination, FileFormatVersion.Unicode);
+                targetPst = PersonalStorage.Create(Destination, FileFormatVersion.Unicode);
             }
             else
             {
                 try
                 {
-                    O4Tkzhwibs = PersonalStorage.FromFile(Destination, true);
+                    targetPst = PersonalStorage.FromFile(Destination, true);
                 }
                 catch
                 {
                     File.Delete(Destination);
-                    O4Tkzhwibs = PersonalStorage.Create(Destination, FileFormatVersion.Unicode);
+                    targetPst = PersonalStorage.Create(Destination, FileFormatVersion.Unicode);
                 }
             }
             // The display name and the standard folders are set only for a non-empty name.
             if (ostgName != "")
             {
-                O4Tkzhwibs.Store.ChangeDisplayName(ostgName);
+                targetPst.Store.ChangeDisplayName(ostgName);
                 // All seven creations share one try, so if one throws, those after it are skipped.
                 try
                 {
 
-                    O4Tkzhwibs.CreatePredefinedFolder("Sent Items", StandardIpmFolder.SentItems);
-                    O4Tkzhwibs.CreatePredefinedFolder("Deleted Items", StandardIpmFolder.DeletedItems);
-                    O4Tkzhwibs.CreatePredefinedFolder("Tasks", StandardIpmFolder.Tasks);
-                    O4Tkzhwibs.CreatePredefinedFolder("Inbox", StandardIpmFolder.Inbox);
-                    O4Tkzhwibs.CreatePredefinedFolder("Notes", StandardIpmFolder.Notes);
-                    O4Tkzhwibs.CreatePredefinedFolder("Contacts", StandardIpmFolder.Contacts);
-                    O4Tkzhwibs.CreatePredefinedFolder("Journal", StandardIpmFolder.Journal);
+                    targetPst.CreatePredefinedFolder("Sent Items", StandardIpmFolder.SentItems);
+                    targetPst.CreatePredefinedFolder("Deleted Items", StandardIpmFolder.DeletedItems);
+                    targetPst.CreatePredefinedFolder("Tasks", StandardIpmFolder.Tasks);
+                    targetPst.CreatePredefinedFolder("Inbox", StandardIpmFolder.Inbox);
+                    targetPst.CreatePredefinedFolder("Notes", StandardIpmFolder.Notes);
+                    targetPst.CreatePredefinedFolder("Contacts", StandardIpmFolder.Contacts);
+                    targetPst.CreatePredefinedFolder("Journal", StandardIpmFolder.Journal);
                 }
                 catch { }
             }
@@ -87,7 +87,7 @@ namespace CymeFen
         {
             try
             {
-                O4Tkzhwibs.Dispose();
+                targetPst.Dispose();
             }
             catch { }
         }
@@ -119,7 +119,7 @@ namespace CymeFen
         /// <summary>
         /// Walks the path one segment at a time from the root. It reuses a child whose display name
         /// matches exactly (case-sensitive) and adds one otherwise. For example, "Inbox\Work" gives
-        /// root/Inbox/Work. The final folder is stored in kjZkTM8PNN, which is where
+        /// root/Inbox/Work. The final folder is stored in currentFolder, which is where
         /// AttachEMLUsingFileStream adds messages.
         /// </summary>
         string pstcreatesubfolder(string FolderPST)
@@ -127,10 +127,10 @@ namespace CymeFen
             try
             {
                 string[] ArrPST = FolderPST.Split(Path.DirectorySeparatorChar);
-                FolderInfo t = O4Tkzhwibs.RootFolder;
+                FolderInfo t = targetPst.RootFolder;
                 foreach (string st in ArrPST)
                 {
-                    if (O4Tkzhwibs != null)
+                    if (targetPst != null)
                     {
                         // If a segment fails, the error is swallowed and t stays at the parent.
                         // The following segments are then looked up or created under that parent.
@@ -156,18 +156,18 @@ namespace CymeFen
                         catch { }
                     }
                 }
-                // If the walk throws before this line, kjZkTM8PNN keeps its previous target and
+                // If the walk throws before this line, currentFolder keeps its previous target and
                 // the returned path is that folder's path.
-                kjZkTM8PNN = t;
+                currentFolder = t;
             }
             catch { }
-            return kjZkTM8PNN.RetrieveFullPath();
+            return currentFolder.RetrieveFullPath();
         }
 
         /// <summary>
         /// Normalises the folder class, then walks the path from the root and creates only the
         /// missing segments with that class. Segments that already exist keep their own class.
-        /// Unlike pstcreatesubfolder it leaves kjZkTM8PNN unchanged and returns the root's path,
+        /// Unlike pstcreatesubfolder it leaves currentFolder unchanged and returns the root's path,
         /// not the new folder's.
         /// </summary>
         string pstAddIntoPSTFolder(string FolderPST, string folderclass)
@@ -195,10 +195,10 @@ namespace CymeFen
             {
                 folderclass = "IPF.Journal";
             }
-            FolderInfo t = O4Tkzhwibs.RootFolder;
+            FolderInfo t = targetPst.RootFolder;
             foreach (string st in ArrPST)
             {
-                if (O4Tkzhwibs != null)
+                if (targetPst != null)
                 {
                     try
                     {
@@ -260,7 +260,7 @@ namespace CymeFen
                     catch { }
                 }
             }
-            return O4Tkzhwibs.RootFolder.RetrieveFullPath();
+            return targetPst.RootFolder.RetrieveFullPath();
         }
 
         /// <summary>
@@ -274,10 +274,10 @@ namespace CymeFen
             folder = FolderBrowse.ShowDialog();
             if (folder == DialogResult.OK)
             {
-                xDMkJ8uRAd = FolderBrowse.SelectedPath.ToString();
-                if (xDMkJ8uRAd != "")
+                destinationPSTPath = FolderBrowse.SelectedPath.ToString();
+                if (destinationPSTPath != "")
                 {
-                    viRk2yLc4r.Text = xDMkJ8uRAd;
+                    txtSaveTo.Text = destinationPSTPath;
                 }
             }
         }
@@ -389,18 +389,19 @@ namespace CymeFen
         /// </summary>
         private void btn_save_Click(object sender, EventArgs e)
         {
-            if (xDMkJ8uRAd == "")
+            if (destinationPSTPath == "")
             {
                 MessageBox.Show(Resources.select_destination, pd.pd_title);
             }
-            else if (kxwkrdCkMu.Text == Resources.ok)
+            else if (btnBack.Text == Resources.ok)
             {
                 if (SoftwareAs != "Eml to Office365")
                 {
                     MessageBox.Show(Resources.converting_process, pd.pd_title);
                 }
+                SelectedFormat = cmbFileFormat.Text;
                 BackgroundWorker backgroundWorker1 = new BackgroundWorker();
-                backgroundWorker1.DoWork += backgroundWorker1_DoWork;
+                backgroundWorker1.DoWork += bw_DoWork;
                 backgroundWorker1.RunWorkerAsync();
             }
         }
@@ -684,12 +685,12 @@ namespace CymeFen
         }
 
         /// <summary>
-        /// Converts one parsed message into a MAPI item marked as read and adds it to kjZkTM8PNN.
+        /// Converts one parsed message into a MAPI item marked as read and adds it to currentFolder.
         /// Nothing is added when no target folder has been set.
         /// </summary>
         void AttachEMLUsingFileStream(string UnattachedOst)
         {
-            if (kjZkTM8PNN != null)
+            if (currentFolder != null)
             {
                 Mime mm = Mime.Parse(UnattachedOst);
                 MimeEntity[] objMimeEntity = mm.MimeEntities;
@@ -766,7 +767,7 @@ namespace CymeFen
                     }
                     catch { }
                 }
-                kjZkTM8PNN.AddMessage(item);
+                currentFolder.AddMessage(item);
             }
         }
 

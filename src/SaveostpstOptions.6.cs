@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using Aspose.Email.Mapi;
+using MailEncoding;
 using System.IO;
 using System.Linq;
 using MRG.Controls.UI;
@@ -30,7 +31,7 @@ namespace CymeFen
                 {
                     try
                     {
-                        MapiMessageDateTranslation(msg, newMsg);
+                        MimeToMapi(msg, newMsg);
                         newMsg.SetMessageFlags(MapiMessageFlags.MSGFLAG_READ);
                     }
                     catch
@@ -98,7 +99,7 @@ namespace CymeFen
                                     if (it.Data != null)
                                     {
                                         byte[] data = it.Data;
-                                        newMsg.SetBodyContent(GetStringFromBytes(data), BodyContentType.Rtf);
+                                        newMsg.SetBodyContent(GetDecodedText(data), BodyContentType.Rtf);
                                     }
                                 }
                             }
@@ -200,24 +201,24 @@ namespace CymeFen
 
 
             // When checked, dots and colons are removed and the counter appended, e.g. "store.ost"
-            // with Ok7RuQNvRS at 3 gives "storeost-A3". The counter rises on each call, so later
+            // with mailCount at 3 gives "storeost-A3". The counter rises on each call, so later
             // calls get new names.
-            if (a9AkL3c3C3.Checked)
+            if (chkAdvanceOption.Checked)
             {
-                gTtRZnAA61 = DestinationStoreName;
+                currentFolderName = DestinationStoreName;
 
-                gTtRZnAA61 = gTtRZnAA61.Replace(@".", "");
-                gTtRZnAA61 = gTtRZnAA61.Replace(@":", "");
+                currentFolderName = currentFolderName.Replace(@".", "");
+                currentFolderName = currentFolderName.Replace(@":", "");
 
-                gTtRZnAA61 = gTtRZnAA61 + @"-A" + Ok7RuQNvRS.ToString() + @"";
-                Ok7RuQNvRS++;
+                currentFolderName = currentFolderName + @"-A" + mailCount.ToString() + @"";
+                mailCount++;
             }
             else
             {
-                gTtRZnAA61 = DestinationStoreName;
+                currentFolderName = DestinationStoreName;
             }
 
-            string pstpath = xDMkJ8uRAd + @"\" + gTtRZnAA61 + @".pst";
+            string pstpath = destinationPSTPath + @"\" + currentFolderName + @".pst";
 
             // On a name clash, the current time is appended with slashes, colons and spaces
             // removed. Its format follows the current culture.
@@ -230,11 +231,11 @@ namespace CymeFen
                 ts = ts.Replace(@"\", "");
                 ts = ts.Replace(@":", "");
                 ts = ts.Replace(@" ", "");
-                pstpath = xDMkJ8uRAd + @"\" + gTtRZnAA61 + ts + @".pst";
+                pstpath = destinationPSTPath + @"\" + currentFolderName + ts + @".pst";
             }
 
-            // hUNRd6kWiv keeps the path most recently returned.
-            hUNRd6kWiv = pstpath;
+            // currentFolderPath keeps the path most recently returned.
+            currentFolderPath = pstpath;
 
             return pstpath;
         }
@@ -252,12 +253,12 @@ namespace CymeFen
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private bool CheckIfCheckedOST(string val)
+        private bool FolderisCheck(string val)
         {
             bool retValue = false;
             // Returns the Checked state of the first node whose FullPath equals val exactly, or
             // false when no node matches.
-            foreach (TreeNode n in E94RV9WLYZ)
+            foreach (TreeNode n in selectedNodes)
             {
                 if (n.FullPath == val)
                 {

@@ -34,7 +34,7 @@ namespace CymeFen
                 {
 
                     // The log list is rebuilt for each source file.
-                    lg = new List<savingLogProgress>();
+                    savingLogs = new List<savingLogProgress>();
                     SourceOSTPath = item.FilePath;
                     this.FolderList = item.FolderList;
                     // The store name is the source file name without its extension. For example,
@@ -68,11 +68,11 @@ namespace CymeFen
                             {
                                 progbar.Invoke((MethodInvoker)delegate ()
                                 {
-                                    ajaxLoader.Visible = true;
-                                    ajaxLoader.Active = true;
-                                    lblHeader.Text = "Import in progress";
-                                    lblFilePath.Text = "Source File : " + SourceOSTPath;
-                                    btnOK.Enabled = false;
+                                    loadingCircle2.Visible = true;
+                                    loadingCircle2.Active = true;
+                                    label1.Text = "Import in progress";
+                                    lblStatus.Text = "Source File : " + SourceOSTPath;
+                                    btnBack.Enabled = false;
                                     // Control.Invoke runs the delegate on the UI thread and waits
                                     // for it to finish. That is why textFileSize1 already holds
                                     // the parsed value when the size check below reads it.
@@ -81,18 +81,18 @@ namespace CymeFen
                                     // Convert.ToInt32 throw, and the outer catch then skips this
                                     // whole source file.
                                     textFileSize1 = Convert.ToInt32(txtFileSize.Text);
-                                    btnCancel.Enabled = false;
+                                    btnSrcHelper.Enabled = false;
                                 });
                             }
                             else
                             {
-                                ajaxLoader.Visible = true;
-                                ajaxLoader.Active = true;
-                                lblHeader.Text = "Import in progress";
-                                lblFilePath.Text = "Source File : " + SourceOSTPath;
-                                btnOK.Enabled = false;
+                                loadingCircle2.Visible = true;
+                                loadingCircle2.Active = true;
+                                label1.Text = "Import in progress";
+                                lblStatus.Text = "Source File : " + SourceOSTPath;
+                                btnBack.Enabled = false;
                                 textFileSize1 = Convert.ToInt32(txtFileSize.Text);
-                                btnCancel.Enabled = false;
+                                btnSrcHelper.Enabled = false;
                             }
 
 
@@ -132,7 +132,7 @@ namespace CymeFen
 
                                                 // Rollover applies only when the option is ticked
                                                 // and the entered size is non-zero.
-                                                if (fileSizeOption.Checked == true)
+                                                if (chkAdvanceOption.Checked == true)
                                                 {
                                                     if (textFileSize1 != 0)
                                                     {
@@ -153,7 +153,7 @@ namespace CymeFen
                                                             // copied. Rollover therefore only happens at folder
                                                             // boundaries. A store can end up above the limit by
                                                             // the size of the last folder written into it.
-                                                            FileInfo info = new FileInfo(DestinationPath);
+                                                            FileInfo info = new FileInfo(currentFolderPath);
                                                             long length = info.Length;
                                                             if (length >= fileSizeLimit)
                                                             {
@@ -166,9 +166,9 @@ namespace CymeFen
 
                                                 // These two calls must run before GetContents and
                                                 // the add loop. The loop below writes each message
-                                                // into destinationFolder.
-                                                SavePST(folder.folderInfo.RetrieveFullPath().ToString(), folder.folderInfo.ContainerClass);
-                                                CreateFolder(folder.folderInfo.RetrieveFullPath().ToString());
+                                                // into currentFolder.
+                                                pstAddIntoPSTFolder(folder.folderInfo.RetrieveFullPath().ToString(), folder.folderInfo.ContainerClass);
+                                                pstcreatesubfolder(folder.folderInfo.RetrieveFullPath().ToString());
 
                                                 sp = new savingLogProgress();
                                                 sp.mailbox_name = DestinationStoreName;
@@ -266,7 +266,7 @@ namespace CymeFen
 
                                                                 // A message that fails to extract or add is dropped
                                                                 // by the empty catch below, and the loop goes on.
-                                                                destinationFolder.AddMessage(message);
+                                                                currentFolder.AddMessage(message);
 
                                                                 if (lblMessage.InvokeRequired)
                                                                 {
@@ -1302,9 +1302,6 @@ namespace CymeFen
                                                 folder.folderInfo = personalStorage.GetFolderById(item1.folderInfo.EntryId);
 
                                                 string DestinationMboxPath = destinationPSTPath + "\\" + DestinationStoreName + "\\" + CleanFolderPath(folder.folderInfo.RetrieveFullPath().ToString());
-                                                // Any "/" left after CleanFolderPath becomes "_"
-                                                // across the whole directory path.
-                                                DestinationMboxPath = DestinationMboxPath.Replace("/", "_");
 
                                                 sp = new savingLogProgress();
                                                 sp.mailbox_name = DestinationStoreName;
@@ -1837,7 +1834,7 @@ namespace CymeFen
                             if (SelectedFormat == "PST")
                             {
 
-                                RepairPST();
+                                CloseAllPSTPorts();
 
                             }
 
@@ -1857,12 +1854,12 @@ namespace CymeFen
                     progbar.Invoke((MethodInvoker)delegate ()
                     {
                         progbar.Value = 0;
-                        lblHeader.Text = "Please wait, we are currently processing your request!";
-                        lblFilePath.Text = "Source File : ";
-                        btnOK.Enabled = true;
-                        ajaxLoader.Visible = false;
-                        ajaxLoader.Active = false;
-                        btnCancel.Enabled = true;
+                        label1.Text = "Please wait, we are currently processing your request!";
+                        lblStatus.Text = "Source File : ";
+                        btnBack.Enabled = true;
+                        loadingCircle2.Visible = false;
+                        loadingCircle2.Active = false;
+                        btnSrcHelper.Enabled = true;
                         // Starting a directory path through the shell opens it in Explorer. This
                         // happens once per run, not per source file.
                         Process.Start(destinationPSTPath);
@@ -1872,12 +1869,12 @@ namespace CymeFen
                 else
                 {
                     progbar.Value = 0;
-                    lblHeader.Text = "Please wait, we are currently processing your request!";
-                    lblFilePath.Text = "Source File : ";
-                    btnOK.Enabled = true;
-                    ajaxLoader.Visible = false;
-                    ajaxLoader.Active = false;
-                    btnCancel.Enabled = true;
+                    label1.Text = "Please wait, we are currently processing your request!";
+                    lblStatus.Text = "Source File : ";
+                    btnBack.Enabled = true;
+                    loadingCircle2.Visible = false;
+                    loadingCircle2.Active = false;
+                    btnSrcHelper.Enabled = true;
                     Process.Start(destinationPSTPath);
                     lblFolder.Text = "Export completed!";
                 }

@@ -312,7 +312,7 @@ namespace CymeFen
                 // Every entry is scanned, and the last key that matches wins. Keys are compared by
                 // their ToString text, case-sensitively. Any exception is swallowed and the value
                 // found so far is returned. An extension with no match gives an empty string.
-                foreach (DictionaryEntry de in ha0R2yjoIi)
+                foreach (DictionaryEntry de in folderTable)
                 {
                     if (de.Key.ToString() == MIMES)
                     {
@@ -328,7 +328,7 @@ namespace CymeFen
         }
         //Get count of characters in a string.
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private Int32 Character_Count(String temp_str)
+        private Int32 GetPathLength(String temp_str)
         {
             Int32 Chatacter_count = 0;
             try
@@ -365,7 +365,7 @@ namespace CymeFen
             return false;
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private String CreatePath(String path)
+        private String CleanFolderPath(String path)
         {
             // Drops every forward slash and every pair of backslashes, keeping single backslashes.
             // For example, the text a/b\\c\d becomes abc\d.
@@ -380,33 +380,33 @@ namespace CymeFen
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void kryptonRadioButton1_CheckedChanged(Object sender, EventArgs e)
         {
-            // Only the "convert" choice enables u3vkC2njnO; every other choice below disables it.
-            bTBR49sA2x = "convert";
-            u3vkC2njnO.Enabled = true;
+            // Only the "convert" choice enables panelAdvanceOption; every other choice below disables it.
+            currentFileName = "convert";
+            panelAdvanceOption.Enabled = true;
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void kryptonRadioButton2_CheckedChanged(Object sender, EventArgs e)
         {
-            bTBR49sA2x = "no_convert";
-            u3vkC2njnO.Enabled = false;
+            currentFileName = "no_convert";
+            panelAdvanceOption.Enabled = false;
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void kryptonRadioButton3_CheckedChanged(Object sender, EventArgs e)
         {
-            bTBR49sA2x = "overwrite";
-            u3vkC2njnO.Enabled = false;
+            currentFileName = "overwrite";
+            panelAdvanceOption.Enabled = false;
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void kryptonRadioButton5_CheckedChanged(Object sender, EventArgs e)
         {
-            bTBR49sA2x = "no_group";
-            u3vkC2njnO.Enabled = false;
+            currentFileName = "no_group";
+            panelAdvanceOption.Enabled = false;
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void kryptonRadioButton6_CheckedChanged(Object sender, EventArgs e)
         {
-            bTBR49sA2x = "group";
-            u3vkC2njnO.Enabled = false;
+            currentFileName = "group";
+            panelAdvanceOption.Enabled = false;
         }
     }
 }

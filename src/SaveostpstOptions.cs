@@ -17,16 +17,13 @@ namespace CymeFen
 		private IContainer components;
 		private TextBox textBox1;
 		private Button button1;
-		private Label label1;
 		private Label label2;
 		private Paravit.FastObjectListView fastObjectListView1;
 		private Paravit.OLVColumn olvColumn1;
 		private Paravit.OLVColumn olvColumn2;
 		private Button button2;
 		private Button button3;
-		private StatusStrip statusStrip1;
 		private Label label3;
-		private ProgressBar progressBar1;
 		private Label label4;
 		private Paravit.OLVColumn olvColumn3;
 		private Label label5;
@@ -47,13 +44,12 @@ namespace CymeFen
 		private Label label7;
 		private ComboBox comboBox1;
 		private Label label8;
-		private PictureBox pictureBox1;
 		private Label label9;
 		private RadioButton radioButton10;
 		private RadioButton radioButton11;
-		private string destinationPath;
+		private string destinationPSTPath;
 		private FolderInfo currentFolder;
-		private PersonalStorage sourcePst;
+		private PersonalStorage personalStorage;
 		private PersonalStorage targetPst;
 		private List<ExMailHeaderClass> mailHeaders;
 		private string[] selectedFiles;
@@ -67,12 +63,12 @@ namespace CymeFen
 		private string folderPath;
 		private string subFolderPath;
 		private string savePath;
-		private bool isCancelled;
+		private bool IsForceClose;
 		private List<ExMailBoxDetailsClass> mailBoxDetails;
 		private List<ExSetColumnNameWithIndex> columnIndexes;
 		private List<savingLogProgress> savingLogs;
-		private savingLogProgress currentSavingLog;
-		private MboxStorageWriter mailStorageWriter;
+		private savingLogProgress sp;
+		private MboxStorageWriter storage;
 		private int mailCount;
 		private string currentFolderName;
 		private string currentFolderPath;
@@ -94,6 +90,8 @@ namespace CymeFen
 		private CymeFen mainForm;
 		private bool isRunning;
 		private List<sourceFileList> MySource;
+		private string SelectedFormat;
+		private long fileSizeLimit;
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected override void Dispose(bool disposing)

@@ -1,0 +1,43 @@
+// Stand-in for the outside MergePDF.exe that the export starts from the program's folder.
+// MergePDF "<output>" "<input>": for an output ending in .pdf, the PDFs of the input folder are joined
+// in name order; for any other output, the input folder, or file, is zipped to the output.
+using System;
+using System.IO;
+using System.IO.Compression;
+using System.Linq;
+using UglyToad.PdfPig.Writer;
+
+namespace MergePDF
+{
+    internal static class Program
+    {
+        private static int Main(string[] args)
+        {
+            if (args.Length != 2)
+            {
+                Console.Error.WriteLine("usage: MergePDF <output> <input>");
+                return 2;
+            }
+            string output = args[0], input = args[1];
+            if (output.EndsWith(".pdf", StringComparison.OrdinalIgnoreCase))
+            {
+                string[] files = Directory.GetFiles(input, "*.pdf").OrderBy(f => f, StringComparer.Ordinal).ToArray();
+                File.WriteAllBytes(output, PdfMerger.Merge(files));
+            }
+            else if (Directory.Exists(input))
+            {
+                File.Delete(output);
+                ZipFile.CreateFromDirectory(input, output);
+            }
+            else
+            {
+                File.Delete(output);
+                using (ZipArchive archive = ZipFile.Open(output, ZipArchiveMode.Create))
+                {
+                    archive.CreateEntryFromFile(input, Path.GetFileName(input));
+                }
+            }
+            return 0;
+        }
+    }
+}
