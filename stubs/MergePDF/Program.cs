@@ -5,6 +5,7 @@ using System;
 using System.IO;
 using System.IO.Compression;
 using System.Linq;
+using System.Reflection;
 using UglyToad.PdfPig.Writer;
 
 namespace MergePDF
@@ -12,6 +13,18 @@ namespace MergePDF
     internal static class Program
     {
         private static int Main(string[] args)
+        {
+            // Started as "<folder>\MergePDF.exe", mono looks for PdfPig beside the wrong folder.
+            AppDomain.CurrentDomain.AssemblyResolve += (sender, e) =>
+            {
+                string folder = Path.GetDirectoryName(typeof(Program).Assembly.Location.Replace('\\', '/'));
+                string file = Path.Combine(folder, new AssemblyName(e.Name).Name + ".dll");
+                return File.Exists(file) ? Assembly.LoadFrom(file) : null;
+            };
+            return Run(args);
+        }
+
+        private static int Run(string[] args)
         {
             if (args.Length != 2)
             {
