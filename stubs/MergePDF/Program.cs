@@ -24,6 +24,7 @@ namespace MergePDF
             return Run(args);
         }
 
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private static int Run(string[] args)
         {
             if (args.Length != 2)
