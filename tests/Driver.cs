@@ -64,7 +64,7 @@ namespace CymeFen.Tests
         }
 
         /// <summary>
-        /// Runs act on the first form of type T (by type name) that opens while the timer runs,
+        /// Runs act on the first modal form of that type name that opens while the timer runs,
         /// then closes that form if act left it open.
         /// </summary>
         public static void WhenShown(string typeName, Action<Form> act)
@@ -72,7 +72,7 @@ namespace CymeFen.Tests
             var timer = new Timer { Interval = 50 };
             timer.Tick += (sender, e) =>
             {
-                Form form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().Name == typeName);
+                Form form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.Modal && f.GetType().Name == typeName);
                 if (form == null)
                 {
                     return;
