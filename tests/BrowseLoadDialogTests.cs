@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Windows.Forms;
 using Xunit;
 
 namespace CymeFen.Tests
@@ -12,6 +13,25 @@ namespace CymeFen.Tests
             var dialog = new BrowseLoadDialog { pd = new Product { pd_title = "Product Information" }, sourceFileListData = sources };
             dialog.Show();
             return dialog;
+        }
+
+        [Fact]
+        public void Add_a_file_lists_the_chosen_file_by_path_and_lowercase_name()
+        {
+            BrowseLoadDialog dialog = Shown(new List<sourceFileList>());
+            Driver.WhenShown("DialogForm", files =>
+            {
+                var controls = files.Controls.Cast<Control>().ToList();
+                controls.OfType<ComboBox>().First(c => c.DropDownStyle != ComboBoxStyle.DropDownList).Text = Driver.Sample;
+                controls.OfType<Button>().First(b => b.Text == "Open").PerformClick();
+            });
+
+            Driver.Click(dialog, "btnAddFiles_Click");
+
+            sourceFileList added = dialog.sourceFileListData.Single();
+            Assert.Equal(Driver.Sample, added.FilePath);
+            Assert.Equal("mailbox.ost", added.FileName);
+            Assert.Equal(1, Driver.Get<Paravit.FastObjectListView>(dialog, "flistBxSourcePath").GetItemCount());
         }
 
         [Fact]
