@@ -59,8 +59,7 @@ namespace Aspose.Email.Mapi
     [Flags]
     public enum MapiMessageFlags
     {
-        MSGFLAG_READ = 1,
-        MSGFLAG_UNSENT = 8
+        MSGFLAG_READ = 1
     }
 
     public enum MapiRecipientType

@@ -11,10 +11,7 @@ namespace MRG.Controls.UI
     {
         public enum StylePresets
         {
-            MacOSX,
-            Firefox,
-            IE7,
-            Custom
+            MacOSX
         }
 
         private readonly Timer timer = new Timer();

@@ -27,7 +27,6 @@ namespace MailEncoding
     public enum ContentTransferEncoding_enum
     {
         NotSpecified,
-        _7bit,
         QuotedPrintable,
         Base64
     }

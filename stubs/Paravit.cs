@@ -35,9 +35,7 @@ namespace Paravit
         public enum ColumnSelectBehaviour
         {
             None,
-            InlineMenu,
-            Submenu,
-            ModelDialog
+            Submenu
         }
 
         private readonly List<object> objects = new List<object>();
