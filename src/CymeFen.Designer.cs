@@ -79,15 +79,17 @@ namespace CymeFen
         private void openToolStripMenuItem_Click(object sender, EventArgs e)
         {
             // The dialog works on a copy, so Close leaves the loaded sources as they were.
-            BrowseLoadDialog dialog = new BrowseLoadDialog();
-            dialog.pd = pd;
-            dialog.sourceFileListData = new List<sourceFileList>(sourceFileListData);
-            dialog.ShowDialog(this);
-            if (dialog.CancelProcess)
+            using (BrowseLoadDialog dialog = new BrowseLoadDialog())
             {
-                return;
+                dialog.pd = pd;
+                dialog.sourceFileListData = new List<sourceFileList>(sourceFileListData);
+                dialog.ShowDialog(this);
+                if (dialog.CancelProcess)
+                {
+                    return;
+                }
+                sourceFileListData = dialog.sourceFileListData;
             }
-            sourceFileListData = dialog.sourceFileListData;
             pvexV9iynb.Nodes.Clear();
             foreach (sourceFileList source in sourceFileListData)
             {
@@ -194,12 +196,14 @@ namespace CymeFen
         private void exportMailboxToolStripMenuItem_Click(object sender, EventArgs e)
         {
             TreeView[] trees = { MC7xvstKW3, F2TxnG9UcQ, PyFxMmWvua, oJrxidlYr5, c6nxbc5X5N, H49xrv7MKd };
-            SaveostpstOptions options = new SaveostpstOptions();
-            options.treeView = trees[tabCategories.SelectedIndex];
-            options.SoftwareAs = "PST";
-            options.pd = pd;
-            options.sourceFileListData = sourceFileListData;
-            options.ShowDialog(this);
+            using (SaveostpstOptions options = new SaveostpstOptions())
+            {
+                options.treeView = trees[tabCategories.SelectedIndex];
+                options.SoftwareAs = "PST";
+                options.pd = pd;
+                options.sourceFileListData = sourceFileListData;
+                options.ShowDialog(this);
+            }
         }
 
         private void exitToolStripMenuItem_Click(object sender, EventArgs e)
@@ -341,13 +345,13 @@ namespace CymeFen
             this.lvMessages.Name = "lvMessages";
             this.lvMessages.View = System.Windows.Forms.View.Details;
             this.colSubject.AspectName = "Subject";
-            this.colSubject.Text = "Subject";
+            this.colSubject.Text = en_US.Subject;
             this.colSubject.Width = 300;
             this.colSenderName.AspectName = "SenderName";
-            this.colSenderName.Text = "From";
+            this.colSenderName.Text = en_US.From;
             this.colSenderName.Width = 160;
             this.colDeliveryTime.AspectName = "DeliveryTime";
-            this.colDeliveryTime.Text = "Date";
+            this.colDeliveryTime.Text = en_US.Date;
             this.colDeliveryTime.Width = 140;
             // 
             // u8exus5fVm

@@ -1,5 +1,8 @@
 using System;
+using System.Globalization;
 using System.IO;
+using System.Linq;
+using System.Text;
 using System.Windows.Forms;
 using Aspose.Email.Mapi;
 using UglyToad.PdfPig.Content;
@@ -12,7 +15,7 @@ namespace CymeFen
     public partial class SaveostpstOptions : Form
     {
         /// <summary>
-        /// Writes the message's headers and body as a one-page PDF at SaveFilePDF, and copies it
+        /// Writes the message's headers and body as a PDF of A4 pages at SaveFilePDF, and copies it
         /// into the merge folder under the next running number, so MergePDF.exe joins the copies
         /// in export order.
         /// </summary>
@@ -27,19 +30,20 @@ namespace CymeFen
             double y = page.PageSize.Height - 50;
             foreach (string line in text.Replace("\r", "").Split('\n'))
             {
-                // Long lines are wrapped at 95 characters; text past the page's foot is left out.
+                // Long lines are wrapped at 95 characters; a full page is followed by a new one.
                 for (int start = 0; start == 0 || start < line.Length; start += 95)
                 {
                     if (y < 40)
                     {
-                        break;
+                        page = builder.AddPage(PageSize.A4);
+                        y = page.PageSize.Height - 50;
                     }
                     string part = line.Substring(start, Math.Min(95, line.Length - start));
-                    char[] chars = part.ToCharArray();
+                    char[] chars = part.Normalize(NormalizationForm.FormD).Where(ch => CharUnicodeInfo.GetUnicodeCategory(ch) != UnicodeCategory.NonSpacingMark).ToArray();
                     for (int c = 0; c < chars.Length; c++)
                     {
-                        // The standard font carries Latin-1 only.
-                        if (chars[c] > 255 || char.IsControl(chars[c]))
+                        // The standard font draws printable ASCII only: accents are dropped, anything else is '?'.
+                        if (chars[c] < ' ' || chars[c] > '~')
                         {
                             chars[c] = '?';
                         }

@@ -28,10 +28,10 @@ namespace CymeFen.Tests
             Environment.SetEnvironmentVariable("MONO_PATH", AppDomain.CurrentDomain.BaseDirectory);
         }
 
-        private static string Exported(string format)
+        private static string Exported(string format, string source = null)
         {
             string destination = Driver.NewFolder();
-            Exception end = Driver.Export(Driver.OpenMainWindow(Driver.Sample), format, destination);
+            Exception end = Driver.Export(Driver.OpenMainWindow(source ?? Driver.Sample), format, destination);
             Assert.IsType<Win32Exception>(end);
             return destination;
         }
@@ -86,13 +86,29 @@ namespace CymeFen.Tests
         }
 
         [Fact]
-        public void Pdf_export_joins_a_page_per_exported_message_into_one_file()
+        public void Pdf_export_joins_the_pages_of_every_exported_message_into_one_file()
         {
-            using (PdfDocument pdf = PdfDocument.Open(Path.Combine(Exported("PDF"), "Mailbox.pdf")))
+            // A copy of the sample whose Sent Items also holds a mail with accents and a 150-line body.
+            string source = Path.Combine(Driver.NewFolder(), "Mailbox.ost");
+            File.Copy(Driver.Sample, source);
+            using (var storage = Aspose.Email.Storage.Pst.PersonalStorage.FromFile(source, true))
             {
-                // Inbox (this branch stops after 31), Sent Items and Calendar; the contact is left out.
-                Assert.Equal(33, pdf.NumberOfPages);
+                storage.RootFolder.EnumerateFolders().Single(f => f.DisplayName == "Sent Items").AddMessage(new Aspose.Email.Mapi.MapiMessage
+                {
+                    Subject = "Grüße aus Köln, café",
+                    Body = string.Join("\n", Enumerable.Range(1, 150).Select(n => "Line " + n))
+                });
+            }
+
+            using (PdfDocument pdf = PdfDocument.Open(Path.Combine(Exported("PDF", source), "Mailbox.pdf")))
+            {
+                // Inbox (this branch stops after 31), Sent Items with three pages for the long mail,
+                // and Calendar; the contact is left out.
+                Assert.Equal(36, pdf.NumberOfPages);
                 Assert.Contains("Weekly report 1", pdf.GetPage(1).Text);
+                string text = string.Concat(pdf.GetPages().Select(page => page.Text));
+                Assert.Contains("Subject: Gru?e aus Koln, cafe", text);
+                Assert.Contains("Line 150", text);
             }
         }
 

@@ -35,6 +35,11 @@ namespace MergePDF
             string output = args[0], input = args[1];
             if (output.EndsWith(".pdf", StringComparison.OrdinalIgnoreCase))
             {
+                if (!Directory.Exists(input))
+                {
+                    Console.Error.WriteLine("MergePDF: no folder " + input);
+                    return 1;
+                }
                 string[] files = Directory.GetFiles(input, "*.pdf").OrderBy(f => f, StringComparer.Ordinal).ToArray();
                 File.WriteAllBytes(output, PdfMerger.Merge(files));
             }
