@@ -1,6 +1,7 @@
 // Stand-in for the outside MergePDF.exe that the export starts from the program's folder.
 // MergePDF "<output>" "<input>": for an output ending in .pdf, the PDFs of the input folder are joined
-// in name order; for any other output, the input folder, or file, is zipped to the output.
+// in name order (with no such folder, nothing is written and the exit code is 1); for any other
+// output, the input folder, or file, is zipped to the output.
 using System;
 using System.IO;
 using System.IO.Compression;
@@ -37,7 +38,6 @@ namespace MergePDF
             {
                 if (!Directory.Exists(input))
                 {
-                    Console.Error.WriteLine("MergePDF: no folder " + input);
                     return 1;
                 }
                 string[] files = Directory.GetFiles(input, "*.pdf").OrderBy(f => f, StringComparer.Ordinal).ToArray();
