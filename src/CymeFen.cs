@@ -453,13 +453,33 @@ namespace CymeFen
                     }
                     catch (UnauthorizedAccessException)
                     {
-                        parentNode.Nodes.Add(WXMeXCLPSUOjHLucWx.UBs4XeWOC8s7F1oJZX.y3yANQPdgG(48322));
+                        if (pvexV9iynb.InvokeRequired)
+                        {
+                            pvexV9iynb.Invoke((MethodInvoker)delegate
+                            {
+                                parentNode.Nodes.Add(WXMeXCLPSUOjHLucWx.UBs4XeWOC8s7F1oJZX.y3yANQPdgG(48322));
+                            });
+                        }
+                        else
+                        {
+                            parentNode.Nodes.Add(WXMeXCLPSUOjHLucWx.UBs4XeWOC8s7F1oJZX.y3yANQPdgG(48322));
+                        }
                     }
                 }
             }
             catch (UnauthorizedAccessException)
             {
-                parentNode.Nodes.Add(WXMeXCLPSUOjHLucWx.UBs4XeWOC8s7F1oJZX.y3yANQPdgG(48322));
+                if (pvexV9iynb.InvokeRequired)
+                {
+                    pvexV9iynb.Invoke((MethodInvoker)delegate
+                    {
+                        parentNode.Nodes.Add(WXMeXCLPSUOjHLucWx.UBs4XeWOC8s7F1oJZX.y3yANQPdgG(48322));
+                    });
+                }
+                else
+                {
+                    parentNode.Nodes.Add(WXMeXCLPSUOjHLucWx.UBs4XeWOC8s7F1oJZX.y3yANQPdgG(48322));
+                }
             }
         }
 

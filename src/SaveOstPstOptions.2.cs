@@ -277,7 +277,7 @@ namespace CymeFen {
             this.panelrdn.Controls.Add(this.rdn_bySubject, 1, 3);
             this.panelrdn.Controls.Add(this.rdn_NewMails, 0, 4);
             this.panelrdn.Controls.Add(this.rdn_SharePoint, 1, 4);
-            this.panelrdn.Controls.Add(this.rdn_IncludeSub, 0, 5);
+            this.panelrdn.Controls.Add(this.rdn_IncludeSub, 1, 5);
             this.panelrdn.Controls.Add(this.rdn_AllMails, 1, 1);
             this.panelrdn.Location = new System.Drawing.Point(10, 155);
             this.panelrdn.Name = "panelrdn";

@@ -175,15 +175,15 @@ namespace CymeFen
             string[] ArrPST = FolderPST.Split(Path.DirectorySeparatorChar);
             // The tests run in this order and the first match wins. A class that matches none of
             // them is passed through unchanged.
-            if (folderclass == "IPF.Appointment" || folderclass.ToLower().Contains("IPF.calendar") || folderclass.ToLower().Contains("calendarfolder"))
+            if (folderclass == "IPF.Appointment" || folderclass.ToLower().Contains("ipf.calendar") || folderclass.ToLower().Contains("calendarfolder"))
             {
                 folderclass = "IPF.Appointment";
             }
-            else if (folderclass == "IPF.StickyNote" || folderclass == "IPF.Note" || folderclass.ToLower().Contains("IPF.Note") || folderclass.ToLower().Contains("Notes"))
+            else if (folderclass == "IPF.StickyNote" || folderclass.ToLower().Contains("ipf.stickynote") || folderclass.ToLower().Contains("notes"))
             {
                 folderclass = "IPF.StickyNote";
             }
-            else if (folderclass == "IPF.Task" || folderclass == "IPF.Task" || folderclass.ToLower().Contains("IPF.Task"))
+            else if (folderclass == "IPF.Task" || folderclass == "IPF.Task" || folderclass.ToLower().Contains("ipf.task"))
             {
                 folderclass = "IPF.Task";
             }
@@ -191,7 +191,7 @@ namespace CymeFen
             {
                 folderclass = "IPF.Contact";
             }
-            else if (folderclass == "IPF.Journal" || folderclass == "IPF.Activity" || folderclass.ToLower().Contains("IPF.Activity"))
+            else if (folderclass == "IPF.Journal" || folderclass == "IPF.Activity" || folderclass.ToLower().Contains("ipf.activity"))
             {
                 folderclass = "IPF.Journal";
             }
@@ -229,15 +229,15 @@ namespace CymeFen
                                 }
                                 else if (st == "Deleted Items")
                                 {
-                                    folderclass = "IPF.Journal";
+                                    folderclass = "IPF.Note";
                                 }
                                 else if (st == "Sent Items")
                                 {
-                                    folderclass = "IPF.Appointment";
+                                    folderclass = "IPF.Note";
                                 }
                                 else if (st == "Tasks")
                                 {
-                                    folderclass = "IPF.StickyNote";
+                                    folderclass = "IPF.Task";
                                 }
                                 else if (st == "IPF.Contact")
                                 {
@@ -245,7 +245,7 @@ namespace CymeFen
                                 }
                                 else if (st == "Journals")
                                 {
-                                    folderclass = "IPF.Task";
+                                    folderclass = "IPF.Journal";
                                 }
                                 else
                                 {
@@ -413,7 +413,7 @@ namespace CymeFen
                 MimeEntity mime = oMailItem.MainEntity;
                 // To
                 mime.To = new AddressList();
-                TO.Trim();
+                TO = TO.Trim();
                 if (TO != "")
                 {
                     // A bad entry ends the rest of this list only. The other headers are still
@@ -470,7 +470,7 @@ namespace CymeFen
                     try
                     {
                         mime.From = new AddressList();
-                        FROM.Trim();
+                        FROM = FROM.Trim();
                         string[] arRecip1 = Regex.Split(FROM, "; ");
                         foreach (string arrRecip1 in arRecip1)
                         {
@@ -515,7 +515,7 @@ namespace CymeFen
                     try
                     {
                         mime.Cc = new AddressList();
-                        CC.Trim();
+                        CC = CC.Trim();
                         string[] arRecip1 = Regex.Split(CC, "; ");
                         foreach (string arrRecip1 in arRecip1)
                         {
@@ -560,7 +560,7 @@ namespace CymeFen
                     try
                     {
                         mime.Bcc = new AddressList();
-                        BCC.Trim();
+                        BCC = BCC.Trim();
                         string[] arRecip1 = Regex.Split(BCC, "; ");
                         foreach (string arrRecip1 in arRecip1)
                         {
@@ -668,8 +668,8 @@ namespace CymeFen
                 // Whatever parts were built before a failure are still written.
                 oMailItem.ToFile(odstring);
             }
-            catch { }
-            // The path is returned whether or not the write succeeded.
+            catch { throw; }
+            // The path is returned only when the write succeeded.
             return odstring;
         }
 
@@ -728,7 +728,7 @@ namespace CymeFen
                     try
                     {
                         // HTML is preferred over plain text. Text that carries an HTML
-                        // content-type header is stored as RTF.
+                        // content-type header is stored as HTML.
                         if (mm.BodyHtml != null)
                         {
                             item.SetBodyContent(mm.BodyHtml, BodyContentType.Html);
@@ -738,7 +738,7 @@ namespace CymeFen
 
                             if (mm.BodyText.Contains("Content-Type: text/html;"))
                             {
-                                item.SetBodyContent(mm.BodyText, BodyContentType.Rtf);
+                                item.SetBodyContent(mm.BodyText, BodyContentType.Html);
                             }
                             else
                             {
@@ -759,7 +759,7 @@ namespace CymeFen
                                     if (mime.Data != null)
                                     {
                                         byte[] streamData = mime.Data;
-                                        item.SetBodyContent(GetDecodedText(streamData), BodyContentType.Rtf);
+                                        item.SetBodyContent(GetDecodedText(streamData), BodyContentType.Text);
                                     }
                                 }
                             }

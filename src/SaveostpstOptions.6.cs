@@ -16,8 +16,8 @@ namespace CymeFen
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void SaveInMSGAndEmlONLINE(string ONLINESignalFile, string CompletePathofMsgAndEmlFile, string Type)
         {
-            // Any exception from parsing, copying or saving is swallowed, so the caller gets no
-            // signal and a file may not be written.
+            // An exception from parsing or saving reaches the caller, so a file that was not
+            // written is not taken for done.
             try
             {
                 Mime msg = Mime.Parse(ONLINESignalFile);
@@ -77,7 +77,7 @@ namespace CymeFen
                         {
                             if (msg.BodyText.Contains("<html>"))
                             {
-                                newMsg.SetBodyContent(msg.BodyText, BodyContentType.Rtf);
+                                newMsg.SetBodyContent(msg.BodyText, BodyContentType.Html);
                             }
 
                             else
@@ -99,7 +99,7 @@ namespace CymeFen
                                     if (it.Data != null)
                                     {
                                         byte[] data = it.Data;
-                                        newMsg.SetBodyContent(GetDecodedText(data), BodyContentType.Rtf);
+                                        newMsg.SetBodyContent(GetDecodedText(data), BodyContentType.PlainText);
                                     }
                                 }
                             }
@@ -112,11 +112,11 @@ namespace CymeFen
                     }
                 }
 
-                // The comparison is case-sensitive. Only "EMLX" passes explicit save options;
-                // "EML" and every other value use the same one-argument Save.
+                // The comparison is case-sensitive. "EML" and "EMLX" pass their save options;
+                // every other value uses the one-argument Save, which writes MSG.
                 if (Type == "EML")
                 {
-                    newMsg.Save(CompletePathofMsgAndEmlFile);
+                    newMsg.Save(CompletePathofMsgAndEmlFile, Aspose.Email.SaveOptions.DefaultEml);
                 }
 
                 else if (Type == "EMLX")
@@ -131,7 +131,7 @@ namespace CymeFen
             }
             catch
             {
-
+                throw;
             }
         }
 

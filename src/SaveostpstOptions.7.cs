@@ -77,10 +77,9 @@ namespace CymeFen
                                     // for it to finish. That is why textFileSize1 already holds
                                     // the parsed value when the size check below reads it.
                                     // Switching to BeginInvoke would let the check read the
-                                    // default of 1. Text that is not a number makes
-                                    // Convert.ToInt32 throw, and the outer catch then skips this
-                                    // whole source file.
-                                    textFileSize1 = Convert.ToInt32(txtFileSize.Text);
+                                    // default of 1. Text that is not a number gives 0, which
+                                    // turns the split off.
+                                    int.TryParse(txtFileSize.Text, out textFileSize1);
                                     btnSrcHelper.Enabled = false;
                                 });
                             }
@@ -91,7 +90,7 @@ namespace CymeFen
                                 label1.Text = "Import in progress";
                                 lblStatus.Text = "Source File : " + SourceOSTPath;
                                 btnBack.Enabled = false;
-                                textFileSize1 = Convert.ToInt32(txtFileSize.Text);
+                                int.TryParse(txtFileSize.Text, out textFileSize1);
                                 btnSrcHelper.Enabled = false;
                             }
 
@@ -435,6 +434,7 @@ namespace CymeFen
                                                                 fileName = fileName.Replace("|", "");
                                                                 fileName = fileName.Replace("&", "");
                                                                 fileName = fileName.Replace("\"", "");
+                                                                fileName = fileName.Replace("<", "").Replace(">", "");
                                                                 // Appending the 1-based position keeps names apart
                                                                 // when subjects match or reduce to nothing. Example:
                                                                 // the subject "Re: Q&A?" at position 5 becomes
@@ -445,34 +445,31 @@ namespace CymeFen
                                                                 // The full target path is kept at 250 characters or
                                                                 // fewer, which leaves room for the extension under
                                                                 // the usual 260-character Windows path limit. Only
-                                                                // names whose path would exceed 250 are cut to their
-                                                                // first 25 characters.
+                                                                // names whose path would exceed 250 have the subject
+                                                                // cut to its first 25 characters; the position stays.
                                                                 if (GetPathLength(DESTI + "\\" + fileName) > 250)
                                                                 {
-                                                                    fileName = fileName.Substring(0, 25);
+                                                                    fileName = fileName.Substring(0, Math.Min(25, fileName.Length - i.ToString().Length)) + i.ToString();
                                                                 }
 
-                                                                // "MSG\UNICODE" writes each item as a vCard and
-                                                                // "MSG\ANSI" writes each item as an iCalendar file.
-                                                                // If an item is not of the matching type, the cast
-                                                                // throws and the inner catch drops only that item,
-                                                                // without a file.
-                                                                if (SelectedFormat == "MSG\\UNICODE")
+                                                                // "MSG\UNICODE" writes each contact as a vCard and
+                                                                // "MSG\ANSI" writes each appointment as an iCalendar
+                                                                // file. Every other item, and every item of "MSG", is
+                                                                // written as a .msg file.
+                                                                if (SelectedFormat == "MSG\\UNICODE" && message.ToMapiMessageItem() is MapiContact contact)
                                                                 {
                                                                     try
                                                                     {
-                                                                        MapiContact contact = (MapiContact)message.ToMapiMessageItem();
                                                                         contact.Save(DESTI + "\\" + fileName + ".vcf", ContactSaveFormat.VCard);
                                                                     }
                                                                     catch
                                                                     {
                                                                     }
                                                                 }
-                                                                else if (SelectedFormat == "MSG\\ANSI")
+                                                                else if (SelectedFormat == "MSG\\ANSI" && message.ToMapiMessageItem() is MapiCalendar calendar)
                                                                 {
                                                                     try
                                                                     {
-                                                                        MapiCalendar calendar = (MapiCalendar)message.ToMapiMessageItem();
                                                                         calendar.Save(DESTI + "\\" + fileName + ".ics", Aspose.Email.Calendar.AppointmentSaveFormat.Ics);
                                                                     }
                                                                     catch
@@ -757,12 +754,14 @@ namespace CymeFen
                                         startInfo.Arguments = "\"" + SavingPDF + "\"" + " " + "\"" + MergedPDFPath + "\"";
                                         startInfo.WindowStyle = ProcessWindowStyle.Hidden;
 
-                                        Process process = Process.Start(startInfo);
-                                        // WaitForExit blocks this worker until the tool finishes.
-                                        // Only then is the Merge folder deleted below. If the
-                                        // executable is missing, Process.Start throws, the catch
-                                        // skips the merge, and the cleanup still runs.
-                                        process.WaitForExit();
+                                        using (Process process = Process.Start(startInfo))
+                                        {
+                                            // WaitForExit blocks this worker until the tool finishes.
+                                            // Only then is the Merge folder deleted below. If the
+                                            // executable is missing, Process.Start throws, the catch
+                                            // skips the merge, and the cleanup still runs.
+                                            process.WaitForExit();
+                                        }
 
                                     }
                                     catch
@@ -951,11 +950,12 @@ namespace CymeFen
                                                                     fileName = fileName.Replace("|", "");
                                                                     fileName = fileName.Replace("&", "");
                                                                     fileName = fileName.Replace("\"", "");
+                                                                    fileName = fileName.Replace("<", "").Replace(">", "");
                                                                     fileName += i.ToString();
 
                                                                     if (GetPathLength(DESTI + "\\" + fileName) > 250)
                                                                     {
-                                                                        fileName = fileName.Substring(0, 25);
+                                                                        fileName = fileName.Substring(0, Math.Min(25, fileName.Length - i.ToString().Length)) + i.ToString();
                                                                     }
 
                                                                     message.Save(DESTI + "\\" + fileName + ".eml", Aspose.Email.SaveOptions.DefaultEml);
@@ -1033,8 +1033,10 @@ namespace CymeFen
                                         startInfo.Arguments = "\"" + SavingPDF + "\"" + " " + "\"" + MergedPDFPath + "\"";
                                         startInfo.WindowStyle = ProcessWindowStyle.Hidden;
 
-                                        Process process = Process.Start(startInfo);
-                                        process.WaitForExit();
+                                        using (Process process = Process.Start(startInfo))
+                                        {
+                                            process.WaitForExit();
+                                        }
 
                                     }
                                     catch
@@ -1071,8 +1073,10 @@ namespace CymeFen
                                             startInfo.Arguments = "\"" + SavingPDF + "\"" + " " + "\"" + MergedPDFPath + "\"";
                                             startInfo.WindowStyle = ProcessWindowStyle.Hidden;
 
-                                            Process process = Process.Start(startInfo);
-                                            process.WaitForExit();
+                                            using (Process process = Process.Start(startInfo))
+                                            {
+                                                process.WaitForExit();
+                                            }
 
                                             // This line is reached only after the second run has
                                             // exited, so that run had finished reading the archive
@@ -1099,7 +1103,7 @@ namespace CymeFen
 
                                     try
                                     {
-                                        DirectoryInfo di = new DirectoryInfo(MergedPDFPath);
+                                        DirectoryInfo di = new DirectoryInfo(TEMP);
                                         RecursiveDelete(di);
                                     }
                                     catch
@@ -1227,11 +1231,12 @@ namespace CymeFen
                                                                     fileName = fileName.Replace("|", "");
                                                                     fileName = fileName.Replace("&", "");
                                                                     fileName = fileName.Replace("\"", "");
+                                                                    fileName = fileName.Replace("<", "").Replace(">", "");
                                                                     fileName += i.ToString();
 
                                                                     if (GetPathLength(DESTI + "\\" + fileName) > 250)
                                                                     {
-                                                                        fileName = fileName.Substring(0, 25);
+                                                                        fileName = fileName.Substring(0, Math.Min(25, fileName.Length - i.ToString().Length)) + i.ToString();
                                                                     }
 
                                                                     message.Save(DESTI + "\\" + fileName + ".eml", Aspose.Email.SaveOptions.DefaultEml);
@@ -1315,14 +1320,14 @@ namespace CymeFen
                                                 // Task, contact, journal, sticky-note and sharing
                                                 // folders get a directory but no .mbox file and no
                                                 // log row. The match is Contains on the lowercased
-                                                // class, so subclasses such as "ipm.contact.x" are
+                                                // class, so subclasses such as "ipf.contact.x" are
                                                 // skipped too. A null ContainerClass throws here,
                                                 // and the folder catch skips the folder.
-                                                if (!(folder.folderInfo.ContainerClass.ToLower().Contains("ipm.task") ||
-                                                    folder.folderInfo.ContainerClass.ToLower().Contains("ipm.contact") ||
-                                                    folder.folderInfo.ContainerClass.ToLower().Contains("ipm.activity") ||
-                                                    folder.folderInfo.ContainerClass.ToLower().Contains("ipm.stickynote") ||
-                                                    folder.folderInfo.ContainerClass.ToLower().Contains("ipm.sharing.folder")))
+                                                if (!(folder.folderInfo.ContainerClass.ToLower().Contains("ipf.task") ||
+                                                    folder.folderInfo.ContainerClass.ToLower().Contains("ipf.contact") ||
+                                                    folder.folderInfo.ContainerClass.ToLower().Contains("ipf.activity") ||
+                                                    folder.folderInfo.ContainerClass.ToLower().Contains("ipf.stickynote") ||
+                                                    folder.folderInfo.ContainerClass.ToLower().Contains("ipf.sharing.folder")))
                                                 {
                                                     // Spaces, backslashes, "&" and "/" in the display
                                                     // name become "_". For example, "Sent Items" gives
@@ -1457,12 +1462,12 @@ namespace CymeFen
                                                         // This is reached after the message loop ends or
                                                         // breaks. It closes the file before the next folder
                                                         // opens its own writer. If an exception occurs
-                                                        // first, control jumps to the catch below and this
-                                                        // line is not reached.
+                                                        // first, the catch below closes it instead.
                                                         storage.Dispose();
                                                     }
                                                     catch
                                                     {
+                                                        storage?.Dispose();
                                                     }
                                                 }
 
@@ -1597,11 +1602,12 @@ namespace CymeFen
                                                                     fileName = fileName.Replace("|", "");
                                                                     fileName = fileName.Replace("&", "");
                                                                     fileName = fileName.Replace("\"", "");
+                                                                    fileName = fileName.Replace("<", "").Replace(">", "");
                                                                     fileName += i.ToString();
 
                                                                     if (GetPathLength(DESTI + "\\" + fileName) > 250)
                                                                     {
-                                                                        fileName = fileName.Substring(0, 25);
+                                                                        fileName = fileName.Substring(0, Math.Min(25, fileName.Length - i.ToString().Length)) + i.ToString();
                                                                     }
 
                                                                     // Same naming rules as EML. Only the extension and
@@ -1773,11 +1779,12 @@ namespace CymeFen
                                                                     fileName = fileName.Replace("|", "");
                                                                     fileName = fileName.Replace("&", "");
                                                                     fileName = fileName.Replace("\"", "");
+                                                                    fileName = fileName.Replace("<", "").Replace(">", "");
                                                                     fileName += i.ToString();
 
                                                                     if (GetPathLength(DESTI + "\\" + fileName) > 250)
                                                                     {
-                                                                        fileName = fileName.Substring(0, 25);
+                                                                        fileName = fileName.Substring(0, Math.Min(25, fileName.Length - i.ToString().Length)) + i.ToString();
                                                                     }
 
                                                                     // Same naming rules as EML, saved as HTML.

@@ -19,11 +19,14 @@ namespace CymeFen
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void RecursiveDelete(DirectoryInfo baseDir)
         {
-            // Resets this directory's attributes so the final Delete is not refused by a read-only
-            // flag. Each subdirectory gets the same reset when the recursion reaches it.
+            // Resets the attributes of this directory and of its files so no Delete is refused by a
+            // read-only flag. Each subdirectory gets the same reset when the recursion reaches it.
             baseDir.Attributes = FileAttributes.Normal;
             foreach (var file in baseDir.GetFiles())
+            {
+                file.Attributes = FileAttributes.Normal;
                 file.Delete();
+            }
 
             foreach (var dir in baseDir.GetDirectories())
                 RecursiveDelete(dir);
@@ -82,18 +85,22 @@ namespace CymeFen
                         DateTime dt;
                         dt = DateTime.Now;
                         // Here mm is minutes and hh is the 12-hour hour, so day 9 at 16:05:07
-                        // gives "09050407". The name carries no extension, which is recorded
-                        // separately in the Extension attribute.
-                        String time = dt.ToString("ddmmhhss");
+                        // gives "09050407", and the attachment's position follows it, as in
+                        // "09050407_0" for the first. The name carries no extension, which is
+                        // recorded separately in the Extension attribute.
+                        String time = dt.ToString("ddmmhhss") + "_" + msg.Attachments.IndexOf(att);
 
                         String filepath = AttFilePath + @"\" + time;
-                        ByteArrayToFile(filepath, att.BinaryData);
-                        // Size is read back from the file on disk. If no file exists because the
-                        // write failed, this throws FileNotFoundException.
+                        // An attachment whose file could not be written gets no element.
+                        if (!ByteArrayToFile(filepath, att.BinaryData))
+                        {
+                            continue;
+                        }
+                        // Size is read back from the file on disk.
                         Int64 size = new FileInfo(filepath).Length;
                         // Removes every occurrence of saveFilePath, case-sensitively, to leave a
                         // path relative to the save root. For example, saveFilePath C:\Out and
-                        // AttFilePath C:\Out\att give \att\09050407.
+                        // AttFilePath C:\Out\att give \att\09050407_0.
                         String attPath = filepath.Replace(saveFilePath, "");
                         attPath = attPath.Replace(@"\", @"\");
 

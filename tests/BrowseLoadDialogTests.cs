@@ -26,7 +26,7 @@ namespace CymeFen.Tests
                 controls.OfType<Button>().First(b => b.Text == "Open").PerformClick();
             });
 
-            Driver.Click(dialog, "btnAddFiles_Click");
+            Driver.Get<Button>(dialog, "btnAddFiles").PerformClick();
 
             sourceFileList added = dialog.sourceFileListData.Single();
             Assert.Equal(Driver.Sample, added.FilePath);
@@ -51,6 +51,21 @@ namespace CymeFen.Tests
         }
 
         [Fact]
+        public void Add_folder_asks_for_a_folder_and_keeps_the_selected_row()
+        {
+            var sources = new List<sourceFileList> { new sourceFileList { FilePath = "/a/one.pst", FileName = "one" } };
+            BrowseLoadDialog dialog = Shown(sources);
+            Driver.Get<Paravit.FastObjectListView>(dialog, "flistBxSourcePath").SelectedIndices.Add(0);
+            bool asked = false;
+            Driver.WhenShown("DialogForm", folders => asked = true);
+
+            Driver.Get<Button>(dialog, "btnAddFolder").PerformClick();
+
+            Assert.True(asked);
+            Assert.Single(sources);
+        }
+
+        [Fact]
         public void Remove_file_drops_the_selected_row_and_remove_all_the_rest()
         {
             var sources = new List<sourceFileList>
@@ -62,7 +77,7 @@ namespace CymeFen.Tests
             var list = Driver.Get<Paravit.FastObjectListView>(dialog, "flistBxSourcePath");
 
             list.SelectedIndices.Add(0);
-            Driver.Click(dialog, "btnRemove_Click");
+            Driver.Get<Button>(dialog, "btnRemove").PerformClick();
             Assert.Equal("two", sources.Single().FileName);
             Assert.Equal(1, list.GetItemCount());
 

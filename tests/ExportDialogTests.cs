@@ -46,6 +46,16 @@ namespace CymeFen.Tests
         }
 
         [Fact]
+        public void An_empty_split_size_still_exports_every_folder()
+        {
+            string destination = Driver.NewFolder();
+
+            Driver.Export(Driver.OpenMainWindow(Driver.Sample), "MBOX", destination, dialog => Driver.Get<TextBox>(dialog, "txtFileSize").Text = "");
+
+            Assert.True(File.Exists(Path.Combine(destination, "Mailbox", "Inbox", "Inbox.mbox")));
+        }
+
+        [Fact]
         public void Only_the_by_month_filter_enables_the_month_panel_and_the_split_box_its_fields()
         {
             var dialog = new SaveostpstOptions();
@@ -112,8 +122,10 @@ namespace CymeFen.Tests
                 { "Meetings", "IPF.Appointment" },
                 { "People", "IPF.Contact.Custom" },
                 { "Todo", "IPF.Task" },
+                { "Projects", "IPF.Note" },
                 { "Inbox", "" },
-                { "Deleted Items", "" }
+                { "Deleted Items", "" },
+                { "Journals", "" }
             };
             foreach (var folder in folders)
             {
@@ -123,7 +135,7 @@ namespace CymeFen.Tests
 
             using (PersonalStorage store = PersonalStorage.FromFile(path))
             {
-                Assert.Equal(new[] { "IPF.Appointment", "IPF.Contact", "IPF.Task", "IPF.Note", "IPF.Journal" },
+                Assert.Equal(new[] { "IPF.Appointment", "IPF.Contact", "IPF.Task", "IPF.Note", "IPF.Note", "IPF.Note", "IPF.Journal" },
                     store.RootFolder.EnumerateFolders().Select(f => f.ContainerClass));
             }
         }

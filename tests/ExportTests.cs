@@ -64,9 +64,25 @@ namespace CymeFen.Tests
         }
 
         [Fact]
-        public void Msg_unicode_export_writes_the_contacts_as_vcards()
+        public void Msg_export_into_a_deep_folder_keeps_every_mail_under_its_numbered_name()
         {
-            string vcard = Driver.Files(Exported("MSG\\UNICODE"), "*.vcf").Single();
+            string destination = Path.Combine(Driver.NewFolder(), new string('d', 240));
+            Directory.CreateDirectory(destination);
+
+            Driver.Export(Driver.OpenMainWindow(Driver.Sample), "MSG", destination);
+
+            string inbox = Path.Combine(destination, "Mailbox", "Inbox");
+            Assert.Equal(30, Directory.GetFiles(inbox, "*.msg").Length);
+            Assert.True(File.Exists(Path.Combine(inbox, "Weeklyreport11.msg")));
+        }
+
+        [Fact]
+        public void Msg_unicode_export_writes_the_contacts_as_vcards_and_the_mails_as_msg_files()
+        {
+            string destination = Exported("MSG\\UNICODE");
+            string vcard = Driver.Files(destination, "*.vcf").Single();
+
+            Assert.Equal(30, Directory.GetFiles(Path.Combine(destination, "Mailbox", "Inbox"), "*.msg").Length);
 
             Assert.Equal("Contacts", Path.GetFileName(Path.GetDirectoryName(vcard)));
             string text = File.ReadAllText(vcard);
@@ -75,9 +91,12 @@ namespace CymeFen.Tests
         }
 
         [Fact]
-        public void Msg_ansi_export_writes_the_appointments_as_icalendar_files()
+        public void Msg_ansi_export_writes_the_appointments_as_icalendar_files_and_the_mails_as_msg_files()
         {
-            string ics = Driver.Files(Exported("MSG\\ANSI"), "*.ics").Single();
+            string destination = Exported("MSG\\ANSI");
+            string ics = Driver.Files(destination, "*.ics").Single();
+
+            Assert.Equal(30, Directory.GetFiles(Path.Combine(destination, "Mailbox", "Inbox"), "*.msg").Length);
 
             Assert.Equal("Calendar", Path.GetFileName(Path.GetDirectoryName(ics)));
             string text = File.ReadAllText(ics);
@@ -118,6 +137,7 @@ namespace CymeFen.Tests
             string destination = Exported("EML");
 
             Assert.False(File.Exists(Path.Combine(destination, "Mailbox.eml.zip")));
+            Assert.False(Directory.Exists(Path.Combine(Path.GetTempPath(), "Mailbox")), "the staging folder is left behind");
             using (ZipArchive outer = ZipFile.OpenRead(Path.Combine(destination, "Mailbox.old.zip")))
             using (var inner = new ZipArchive(outer.Entries.Single().Open()))
             {
