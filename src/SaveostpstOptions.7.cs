@@ -442,11 +442,11 @@ namespace CymeFen
                                                                 // becomes just "3".
                                                                 fileName += i.ToString();
 
-                                                                // The full target path is kept at 250 characters or
-                                                                // fewer, which leaves room for the extension under
-                                                                // the usual 260-character Windows path limit. Only
-                                                                // names whose path would exceed 250 have the subject
-                                                                // cut to its first 25 characters; the position stays.
+                                                                // A limit of 250 characters leaves room for the
+                                                                // extension under the usual 260-character Windows path
+                                                                // limit. Only names whose path would exceed 250 have
+                                                                // the subject cut to its first 25 characters; the
+                                                                // position stays at the end.
                                                                 if (GetPathLength(DESTI + "\\" + fileName) > 250)
                                                                 {
                                                                     fileName = fileName.Substring(0, Math.Min(25, fileName.Length - i.ToString().Length)) + i.ToString();
