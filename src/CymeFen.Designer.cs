@@ -26,54 +26,54 @@ namespace CymeFen
         private TabPage tabTasks;
         private TabPage tabNotes;
         private TabPage tabOthers;
-        private TreeView MC7xvstKW3;
-        private TreeView F2TxnG9UcQ;
-        private TreeView PyFxMmWvua;
-        private TreeView oJrxidlYr5;
-        private TreeView c6nxbc5X5N;
-        private TreeView H49xrv7MKd;
-        private TreeView pvexV9iynb;
+        private TreeView treeMail;
+        private TreeView treeCalendar;
+        private TreeView treeContacts;
+        private TreeView treeTasks;
+        private TreeView treeNotes;
+        private TreeView treeOthers;
+        private TreeView treeSourceFolders;
         private Paravit.FastObjectListView lvMessages;
         private Paravit.OLVColumn colSubject;
         private Paravit.OLVColumn colSenderName;
         private Paravit.OLVColumn colDeliveryTime;
-        private ProgressBar u8exus5fVm;
+        private ProgressBar progressBar;
 
         private Product pd;
         private List<sourceFileList> sourceFileListData;
-        private string Jui1pwrF24;
-        private List<clsFolderList> gjWl7rtF0g;
-        private List<clsFolderList> EgVlkncLp4;
-        private List<clsFolderList> CPjlR7ftBd;
-        private List<clsFolderList> zk5lIqL7yW;
-        private List<clsFolderList> QG2l4cBN7r;
-        private List<clsFolderList> KbHlBQQQh4;
-        private List<clsFolderList> imkl9qyFA4;
+        private string currentSourcePath;
+        private List<clsFolderList> sourceFolders;
+        private List<clsFolderList> mailFolders;
+        private List<clsFolderList> calendarFolders;
+        private List<clsFolderList> contactFolders;
+        private List<clsFolderList> taskFolders;
+        private List<clsFolderList> noteFolders;
+        private List<clsFolderList> otherFolders;
         private bool GkO1TBRfpu;
-        private string eP61YFMveC;
-        private string DTd1Dy3aJy;
-        private string bgx1jgndZ4;
-        private string qq815sK0oi;
+        private string emlRootKind;
+        private string emlRootPath;
+        private string emlOtherRootPath;
+        private string folderTreeRootPath;
 
         public CymeFen()
         {
             pd = new Product { pd_title = en_US.pd_title };
             sourceFileListData = new List<sourceFileList>();
-            EgVlkncLp4 = new List<clsFolderList>();
-            CPjlR7ftBd = new List<clsFolderList>();
-            zk5lIqL7yW = new List<clsFolderList>();
-            QG2l4cBN7r = new List<clsFolderList>();
-            KbHlBQQQh4 = new List<clsFolderList>();
-            imkl9qyFA4 = new List<clsFolderList>();
+            mailFolders = new List<clsFolderList>();
+            calendarFolders = new List<clsFolderList>();
+            contactFolders = new List<clsFolderList>();
+            taskFolders = new List<clsFolderList>();
+            noteFolders = new List<clsFolderList>();
+            otherFolders = new List<clsFolderList>();
             InitializeComponent();
         }
 
         /// <summary>
         /// Starts a new folder list for the next source.
         /// </summary>
-        private void eNDFYqhKUo()
+        private void StartSourceFolders()
         {
-            gjWl7rtF0g = new List<clsFolderList>();
+            sourceFolders = new List<clsFolderList>();
         }
 
         private void openToolStripMenuItem_Click(object sender, EventArgs e)
@@ -90,38 +90,38 @@ namespace CymeFen
                 }
                 sourceFileListData = dialog.sourceFileListData;
             }
-            pvexV9iynb.Nodes.Clear();
+            treeSourceFolders.Nodes.Clear();
             foreach (sourceFileList source in sourceFileListData)
             {
                 try
                 {
-                    eNDFYqhKUo();
+                    StartSourceFolders();
                     using (PersonalStorage storage = PersonalStorage.FromFile(source.FilePath))
                     {
-                        AddStorageFolders(storage.RootFolder, pvexV9iynb.Nodes.Add(source.FilePath));
+                        AddStorageFolders(storage.RootFolder, treeSourceFolders.Nodes.Add(source.FilePath));
                     }
-                    source.FolderList = gjWl7rtF0g;
+                    source.FolderList = sourceFolders;
                 }
                 catch (Exception ex)
                 {
                     MessageBox.Show(ex.Message);
                 }
             }
-            foreach (TreeView tree in new[] { MC7xvstKW3, F2TxnG9UcQ, PyFxMmWvua, oJrxidlYr5, c6nxbc5X5N, H49xrv7MKd })
+            foreach (TreeView tree in new[] { treeMail, treeCalendar, treeContacts, treeTasks, treeNotes, treeOthers })
             {
                 tree.Nodes.Clear();
             }
-            foreach (List<clsFolderList> list in new[] { EgVlkncLp4, CPjlR7ftBd, zk5lIqL7yW, QG2l4cBN7r, KbHlBQQQh4, imkl9qyFA4 })
+            foreach (List<clsFolderList> list in new[] { mailFolders, calendarFolders, contactFolders, taskFolders, noteFolders, otherFolders })
             {
                 list.Clear();
             }
             lvMessages.ClearObjects();
-            PopulateCategoryTree(WXMeXCLPSUOjHLucWx.UBs4XeWOC8s7F1oJZX.y3yANQPdgG(28736), MC7xvstKW3);
-            PopulateCategoryTree(WXMeXCLPSUOjHLucWx.UBs4XeWOC8s7F1oJZX.y3yANQPdgG(28426), F2TxnG9UcQ);
-            PopulateCategoryTree(WXMeXCLPSUOjHLucWx.UBs4XeWOC8s7F1oJZX.y3yANQPdgG(48212), PyFxMmWvua);
-            PopulateCategoryTree(WXMeXCLPSUOjHLucWx.UBs4XeWOC8s7F1oJZX.y3yANQPdgG(28604), oJrxidlYr5);
-            PopulateCategoryTree(WXMeXCLPSUOjHLucWx.UBs4XeWOC8s7F1oJZX.y3yANQPdgG(28526), c6nxbc5X5N);
-            PopulateCategoryTree(WXMeXCLPSUOjHLucWx.UBs4XeWOC8s7F1oJZX.y3yANQPdgG(48226), H49xrv7MKd);
+            PopulateCategoryTree(WXMeXCLPSUOjHLucWx.UBs4XeWOC8s7F1oJZX.y3yANQPdgG(28736), treeMail);
+            PopulateCategoryTree(WXMeXCLPSUOjHLucWx.UBs4XeWOC8s7F1oJZX.y3yANQPdgG(28426), treeCalendar);
+            PopulateCategoryTree(WXMeXCLPSUOjHLucWx.UBs4XeWOC8s7F1oJZX.y3yANQPdgG(48212), treeContacts);
+            PopulateCategoryTree(WXMeXCLPSUOjHLucWx.UBs4XeWOC8s7F1oJZX.y3yANQPdgG(28604), treeTasks);
+            PopulateCategoryTree(WXMeXCLPSUOjHLucWx.UBs4XeWOC8s7F1oJZX.y3yANQPdgG(28526), treeNotes);
+            PopulateCategoryTree(WXMeXCLPSUOjHLucWx.UBs4XeWOC8s7F1oJZX.y3yANQPdgG(48226), treeOthers);
         }
 
         /// <summary>
@@ -132,7 +132,7 @@ namespace CymeFen
             foreach (FolderInfo folder in parent.EnumerateFolders())
             {
                 TreeNode node = parentNode.Nodes.Add(folder.DisplayName);
-                gjWl7rtF0g.Add(new clsFolderList { folderInfo = folder, FullPath = node.FullPath, TreeNode = node });
+                sourceFolders.Add(new clsFolderList { folderInfo = folder, FullPath = node.FullPath, TreeNode = node });
                 AddStorageFolders(folder, node);
             }
         }
@@ -140,7 +140,7 @@ namespace CymeFen
         /// <summary>
         /// Lists the messages of the folder shown by node; a node with no folder clears the list.
         /// </summary>
-        private void vSKHuv2FjS(TreeNode node)
+        private void ShowFolderMessages(TreeNode node)
         {
             lvMessages.ClearObjects();
             foreach (sourceFileList source in sourceFileListData)
@@ -166,12 +166,12 @@ namespace CymeFen
         /// <summary>
         /// Gives every node below node the same check state.
         /// </summary>
-        private void bsmHvU5JnJ(TreeNode node, bool isChecked)
+        private void CheckChildNodes(TreeNode node, bool isChecked)
         {
             foreach (TreeNode child in node.Nodes)
             {
                 child.Checked = isChecked;
-                bsmHvU5JnJ(child, isChecked);
+                CheckChildNodes(child, isChecked);
             }
         }
 
@@ -179,7 +179,7 @@ namespace CymeFen
         /// The icon of a folder, by the same class fragments as the category trees: 0 mail,
         /// 1 calendar, 2 contacts, 3 tasks, 4 notes, 5 any other.
         /// </summary>
-        private int Gf9FamNlju(string name, string containerClass)
+        private int GetFolderImageIndex(string name, string containerClass)
         {
             string folderClass = (containerClass ?? "").ToLower();
             int[] fragments = { 28736, 28446, 28662, 28604, 28526 };
@@ -195,7 +195,7 @@ namespace CymeFen
 
         private void exportMailboxToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            TreeView[] trees = { MC7xvstKW3, F2TxnG9UcQ, PyFxMmWvua, oJrxidlYr5, c6nxbc5X5N, H49xrv7MKd };
+            TreeView[] trees = { treeMail, treeCalendar, treeContacts, treeTasks, treeNotes, treeOthers };
             using (SaveostpstOptions options = new SaveostpstOptions())
             {
                 options.treeView = trees[tabCategories.SelectedIndex];
@@ -234,18 +234,18 @@ namespace CymeFen
             this.tabTasks = new System.Windows.Forms.TabPage();
             this.tabNotes = new System.Windows.Forms.TabPage();
             this.tabOthers = new System.Windows.Forms.TabPage();
-            this.MC7xvstKW3 = new System.Windows.Forms.TreeView();
-            this.F2TxnG9UcQ = new System.Windows.Forms.TreeView();
-            this.PyFxMmWvua = new System.Windows.Forms.TreeView();
-            this.oJrxidlYr5 = new System.Windows.Forms.TreeView();
-            this.c6nxbc5X5N = new System.Windows.Forms.TreeView();
-            this.H49xrv7MKd = new System.Windows.Forms.TreeView();
-            this.pvexV9iynb = new System.Windows.Forms.TreeView();
+            this.treeMail = new System.Windows.Forms.TreeView();
+            this.treeCalendar = new System.Windows.Forms.TreeView();
+            this.treeContacts = new System.Windows.Forms.TreeView();
+            this.treeTasks = new System.Windows.Forms.TreeView();
+            this.treeNotes = new System.Windows.Forms.TreeView();
+            this.treeOthers = new System.Windows.Forms.TreeView();
+            this.treeSourceFolders = new System.Windows.Forms.TreeView();
             this.lvMessages = new Paravit.FastObjectListView();
             this.colSubject = new Paravit.OLVColumn();
             this.colSenderName = new Paravit.OLVColumn();
             this.colDeliveryTime = new Paravit.OLVColumn();
-            this.u8exus5fVm = new System.Windows.Forms.ProgressBar();
+            this.progressBar = new System.Windows.Forms.ProgressBar();
             this.menuStrip1.SuspendLayout();
             this.tabCategories.SuspendLayout();
             this.SuspendLayout();
@@ -282,53 +282,53 @@ namespace CymeFen
             this.tabCategories.Dock = System.Windows.Forms.DockStyle.Left;
             this.tabCategories.Name = "tabCategories";
             this.tabCategories.Size = new System.Drawing.Size(330, 500);
-            this.tabMail.Controls.Add(this.MC7xvstKW3);
+            this.tabMail.Controls.Add(this.treeMail);
             this.tabMail.Text = "Mail";
-            this.tabCalendar.Controls.Add(this.F2TxnG9UcQ);
+            this.tabCalendar.Controls.Add(this.treeCalendar);
             this.tabCalendar.Text = "Calendar";
-            this.tabContacts.Controls.Add(this.PyFxMmWvua);
+            this.tabContacts.Controls.Add(this.treeContacts);
             this.tabContacts.Text = "Contacts";
-            this.tabTasks.Controls.Add(this.oJrxidlYr5);
+            this.tabTasks.Controls.Add(this.treeTasks);
             this.tabTasks.Text = "Tasks";
-            this.tabNotes.Controls.Add(this.c6nxbc5X5N);
+            this.tabNotes.Controls.Add(this.treeNotes);
             this.tabNotes.Text = "Notes";
-            this.tabOthers.Controls.Add(this.H49xrv7MKd);
+            this.tabOthers.Controls.Add(this.treeOthers);
             this.tabOthers.Text = "Others";
-            this.MC7xvstKW3.CheckBoxes = true;
-            this.MC7xvstKW3.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.MC7xvstKW3.Name = "MC7xvstKW3";
-            this.MC7xvstKW3.AfterCheck += new System.Windows.Forms.TreeViewEventHandler(this.FolderTree1_AfterCheck);
-            this.MC7xvstKW3.AfterSelect += new System.Windows.Forms.TreeViewEventHandler(this.FolderTree1_AfterSelect);
-            this.F2TxnG9UcQ.CheckBoxes = true;
-            this.F2TxnG9UcQ.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.F2TxnG9UcQ.Name = "F2TxnG9UcQ";
-            this.F2TxnG9UcQ.AfterCheck += new System.Windows.Forms.TreeViewEventHandler(this.FolderTree2_AfterCheck);
-            this.F2TxnG9UcQ.AfterSelect += new System.Windows.Forms.TreeViewEventHandler(this.FolderTree2_AfterSelect);
-            this.PyFxMmWvua.CheckBoxes = true;
-            this.PyFxMmWvua.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.PyFxMmWvua.Name = "PyFxMmWvua";
-            this.PyFxMmWvua.AfterCheck += new System.Windows.Forms.TreeViewEventHandler(this.FolderTree3_AfterCheck);
-            this.PyFxMmWvua.AfterSelect += new System.Windows.Forms.TreeViewEventHandler(this.FolderTree3_AfterSelect);
-            this.oJrxidlYr5.CheckBoxes = true;
-            this.oJrxidlYr5.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.oJrxidlYr5.Name = "oJrxidlYr5";
-            this.oJrxidlYr5.AfterCheck += new System.Windows.Forms.TreeViewEventHandler(this.FolderTree4_AfterCheck);
-            this.oJrxidlYr5.AfterSelect += new System.Windows.Forms.TreeViewEventHandler(this.FolderTree4_AfterSelect);
-            this.c6nxbc5X5N.CheckBoxes = true;
-            this.c6nxbc5X5N.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.c6nxbc5X5N.Name = "c6nxbc5X5N";
-            this.c6nxbc5X5N.AfterCheck += new System.Windows.Forms.TreeViewEventHandler(this.FolderTree5_AfterCheck);
-            this.c6nxbc5X5N.AfterSelect += new System.Windows.Forms.TreeViewEventHandler(this.FolderTree5_AfterSelect);
-            this.H49xrv7MKd.CheckBoxes = true;
-            this.H49xrv7MKd.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.H49xrv7MKd.Name = "H49xrv7MKd";
-            this.H49xrv7MKd.AfterCheck += new System.Windows.Forms.TreeViewEventHandler(this.FolderTree6_AfterCheck);
-            this.H49xrv7MKd.AfterSelect += new System.Windows.Forms.TreeViewEventHandler(this.FolderTree6_AfterSelect);
+            this.treeMail.CheckBoxes = true;
+            this.treeMail.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.treeMail.Name = "treeMail";
+            this.treeMail.AfterCheck += new System.Windows.Forms.TreeViewEventHandler(this.treeMail_AfterCheck);
+            this.treeMail.AfterSelect += new System.Windows.Forms.TreeViewEventHandler(this.treeMail_AfterSelect);
+            this.treeCalendar.CheckBoxes = true;
+            this.treeCalendar.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.treeCalendar.Name = "treeCalendar";
+            this.treeCalendar.AfterCheck += new System.Windows.Forms.TreeViewEventHandler(this.treeCalendar_AfterCheck);
+            this.treeCalendar.AfterSelect += new System.Windows.Forms.TreeViewEventHandler(this.treeCalendar_AfterSelect);
+            this.treeContacts.CheckBoxes = true;
+            this.treeContacts.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.treeContacts.Name = "treeContacts";
+            this.treeContacts.AfterCheck += new System.Windows.Forms.TreeViewEventHandler(this.treeContacts_AfterCheck);
+            this.treeContacts.AfterSelect += new System.Windows.Forms.TreeViewEventHandler(this.treeContacts_AfterSelect);
+            this.treeTasks.CheckBoxes = true;
+            this.treeTasks.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.treeTasks.Name = "treeTasks";
+            this.treeTasks.AfterCheck += new System.Windows.Forms.TreeViewEventHandler(this.treeTasks_AfterCheck);
+            this.treeTasks.AfterSelect += new System.Windows.Forms.TreeViewEventHandler(this.treeTasks_AfterSelect);
+            this.treeNotes.CheckBoxes = true;
+            this.treeNotes.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.treeNotes.Name = "treeNotes";
+            this.treeNotes.AfterCheck += new System.Windows.Forms.TreeViewEventHandler(this.treeNotes_AfterCheck);
+            this.treeNotes.AfterSelect += new System.Windows.Forms.TreeViewEventHandler(this.treeNotes_AfterSelect);
+            this.treeOthers.CheckBoxes = true;
+            this.treeOthers.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.treeOthers.Name = "treeOthers";
+            this.treeOthers.AfterCheck += new System.Windows.Forms.TreeViewEventHandler(this.treeOthers_AfterCheck);
+            this.treeOthers.AfterSelect += new System.Windows.Forms.TreeViewEventHandler(this.treeOthers_AfterSelect);
             // 
-            // pvexV9iynb: the folders as read from the sources, not shown
+            // treeSourceFolders: the folders as read from the sources, not shown
             // 
-            this.pvexV9iynb.Name = "pvexV9iynb";
-            this.pvexV9iynb.Visible = false;
+            this.treeSourceFolders.Name = "treeSourceFolders";
+            this.treeSourceFolders.Visible = false;
             // 
             // lvMessages
             // 
@@ -354,11 +354,11 @@ namespace CymeFen
             this.colDeliveryTime.Text = en_US.Date;
             this.colDeliveryTime.Width = 140;
             // 
-            // u8exus5fVm
+            // progressBar
             // 
-            this.u8exus5fVm.Dock = System.Windows.Forms.DockStyle.Bottom;
-            this.u8exus5fVm.Name = "u8exus5fVm";
-            this.u8exus5fVm.Size = new System.Drawing.Size(960, 16);
+            this.progressBar.Dock = System.Windows.Forms.DockStyle.Bottom;
+            this.progressBar.Name = "progressBar";
+            this.progressBar.Size = new System.Drawing.Size(960, 16);
             // 
             // CymeFen
             // 
@@ -367,8 +367,8 @@ namespace CymeFen
             this.ClientSize = new System.Drawing.Size(960, 560);
             this.Controls.Add(this.lvMessages);
             this.Controls.Add(this.tabCategories);
-            this.Controls.Add(this.u8exus5fVm);
-            this.Controls.Add(this.pvexV9iynb);
+            this.Controls.Add(this.progressBar);
+            this.Controls.Add(this.treeSourceFolders);
             this.Controls.Add(this.menuStrip1);
             this.MainMenuStrip = this.menuStrip1;
             this.Name = "CymeFen";

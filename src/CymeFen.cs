@@ -18,17 +18,17 @@ namespace CymeFen
                 {
                     // These shared fields must be set before the folder loop, because
                     // AddFolderPathNodes strips this path from each folder's full path.
-                    Jui1pwrF24 = source.FilePath;
-                    gjWl7rtF0g = source.FolderList;
+                    currentSourcePath = source.FilePath;
+                    sourceFolders = source.FolderList;
                     // The file's root node is added before the null check, so a source with no
                     // folder list still shows as an empty root.
-                    TreeNode rootNode = treeView.Nodes.Add(Jui1pwrF24);
-                    if (gjWl7rtF0g == null)
+                    TreeNode rootNode = treeView.Nodes.Add(currentSourcePath);
+                    if (sourceFolders == null)
                     {
                         continue;
                     }
 
-                    foreach (clsFolderList folder in gjWl7rtF0g)
+                    foreach (clsFolderList folder in sourceFolders)
                     {
                         // Each folder has its own try block, so one folder with a null class or
                         // info is skipped and the rest are still added.
@@ -47,29 +47,29 @@ namespace CymeFen
                                         && !containerClass.Contains(WXMeXCLPSUOjHLucWx.UBs4XeWOC8s7F1oJZX.y3yANQPdgG(28604))
                                         && !containerClass.Contains(WXMeXCLPSUOjHLucWx.UBs4XeWOC8s7F1oJZX.y3yANQPdgG(28526)))
                                     {
-                                        AddFolderPathNodes(rootNode, folder, imkl9qyFA4);
+                                        AddFolderPathNodes(rootNode, folder, otherFolders);
                                     }
                                 }
                             }
                             else if (category == WXMeXCLPSUOjHLucWx.UBs4XeWOC8s7F1oJZX.y3yANQPdgG(28736))
                             {
-                                AddFolderIfClassMatches(rootNode, folder, WXMeXCLPSUOjHLucWx.UBs4XeWOC8s7F1oJZX.y3yANQPdgG(28736), EgVlkncLp4);
+                                AddFolderIfClassMatches(rootNode, folder, WXMeXCLPSUOjHLucWx.UBs4XeWOC8s7F1oJZX.y3yANQPdgG(28736), mailFolders);
                             }
                             else if (category == WXMeXCLPSUOjHLucWx.UBs4XeWOC8s7F1oJZX.y3yANQPdgG(28426))
                             {
-                                AddFolderIfClassMatches(rootNode, folder, WXMeXCLPSUOjHLucWx.UBs4XeWOC8s7F1oJZX.y3yANQPdgG(28446), CPjlR7ftBd);
+                                AddFolderIfClassMatches(rootNode, folder, WXMeXCLPSUOjHLucWx.UBs4XeWOC8s7F1oJZX.y3yANQPdgG(28446), calendarFolders);
                             }
                             else if (category == WXMeXCLPSUOjHLucWx.UBs4XeWOC8s7F1oJZX.y3yANQPdgG(48212))
                             {
-                                AddFolderIfClassMatches(rootNode, folder, WXMeXCLPSUOjHLucWx.UBs4XeWOC8s7F1oJZX.y3yANQPdgG(28662), zk5lIqL7yW);
+                                AddFolderIfClassMatches(rootNode, folder, WXMeXCLPSUOjHLucWx.UBs4XeWOC8s7F1oJZX.y3yANQPdgG(28662), contactFolders);
                             }
                             else if (category == WXMeXCLPSUOjHLucWx.UBs4XeWOC8s7F1oJZX.y3yANQPdgG(28604))
                             {
-                                AddFolderIfClassMatches(rootNode, folder, WXMeXCLPSUOjHLucWx.UBs4XeWOC8s7F1oJZX.y3yANQPdgG(28604), QG2l4cBN7r);
+                                AddFolderIfClassMatches(rootNode, folder, WXMeXCLPSUOjHLucWx.UBs4XeWOC8s7F1oJZX.y3yANQPdgG(28604), taskFolders);
                             }
                             else if (category == WXMeXCLPSUOjHLucWx.UBs4XeWOC8s7F1oJZX.y3yANQPdgG(28526))
                             {
-                                AddFolderIfClassMatches(rootNode, folder, WXMeXCLPSUOjHLucWx.UBs4XeWOC8s7F1oJZX.y3yANQPdgG(28526), KbHlBQQQh4);
+                                AddFolderIfClassMatches(rootNode, folder, WXMeXCLPSUOjHLucWx.UBs4XeWOC8s7F1oJZX.y3yANQPdgG(28526), noteFolders);
                             }
                         }
                         catch
@@ -107,7 +107,7 @@ namespace CymeFen
             TreeNode currentNode = null;
             // Every occurrence of the source path is removed, not just a leading one. The result
             // usually starts with a separator, which gives an empty first part.
-            string relativePath = folder.FullPath.Replace(Jui1pwrF24, "");
+            string relativePath = folder.FullPath.Replace(currentSourcePath, "");
 
             foreach (string part in relativePath.Split(separator))
             {
@@ -124,7 +124,7 @@ namespace CymeFen
                     // "Inbox\Sub\". A key is unique per path, so two folders with the same name
                     // under different parents stay apart.
                     key = key + part + separator;
-                    int imageIndex = Gf9FamNlju(part, folder.folderInfo.ContainerClass);
+                    int imageIndex = GetFolderImageIndex(part, folder.folderInfo.ContainerClass);
                     // The search covers all descendants, so a folder reached through an existing
                     // parent reuses that parent's node. Only the first match is used.
                     TreeNode[] found = rootNode.Nodes.Find(key, true);
@@ -161,14 +161,14 @@ namespace CymeFen
             categoryFolders.Add(folder);
         }
 
-        private void FolderTree1_AfterSelect(object sender, TreeViewEventArgs e)
+        private void treeMail_AfterSelect(object sender, TreeViewEventArgs e)
         {
             try
             {
                 // This flag is cleared before the selected node is handled. Any exception is shown
                 // to the user instead of being raised from the event.
                 GkO1TBRfpu = false;
-                vSKHuv2FjS(MC7xvstKW3.SelectedNode);
+                ShowFolderMessages(treeMail.SelectedNode);
             }
             catch (Exception ex)
             {
@@ -176,12 +176,12 @@ namespace CymeFen
             }
         }
 
-        private void FolderTree2_AfterSelect(object sender, TreeViewEventArgs e)
+        private void treeCalendar_AfterSelect(object sender, TreeViewEventArgs e)
         {
             try
             {
                 GkO1TBRfpu = false;
-                vSKHuv2FjS(F2TxnG9UcQ.SelectedNode);
+                ShowFolderMessages(treeCalendar.SelectedNode);
             }
             catch (Exception ex)
             {
@@ -189,12 +189,12 @@ namespace CymeFen
             }
         }
 
-        private void FolderTree3_AfterSelect(object sender, TreeViewEventArgs e)
+        private void treeContacts_AfterSelect(object sender, TreeViewEventArgs e)
         {
             try
             {
                 GkO1TBRfpu = false;
-                vSKHuv2FjS(PyFxMmWvua.SelectedNode);
+                ShowFolderMessages(treeContacts.SelectedNode);
             }
             catch (Exception ex)
             {
@@ -202,12 +202,12 @@ namespace CymeFen
             }
         }
 
-        private void FolderTree4_AfterSelect(object sender, TreeViewEventArgs e)
+        private void treeTasks_AfterSelect(object sender, TreeViewEventArgs e)
         {
             try
             {
                 GkO1TBRfpu = false;
-                vSKHuv2FjS(oJrxidlYr5.SelectedNode);
+                ShowFolderMessages(treeTasks.SelectedNode);
             }
             catch (Exception ex)
             {
@@ -215,12 +215,12 @@ namespace CymeFen
             }
         }
 
-        private void FolderTree5_AfterSelect(object sender, TreeViewEventArgs e)
+        private void treeNotes_AfterSelect(object sender, TreeViewEventArgs e)
         {
             try
             {
                 GkO1TBRfpu = false;
-                vSKHuv2FjS(c6nxbc5X5N.SelectedNode);
+                ShowFolderMessages(treeNotes.SelectedNode);
             }
             catch (Exception ex)
             {
@@ -228,12 +228,12 @@ namespace CymeFen
             }
         }
 
-        private void FolderTree6_AfterSelect(object sender, TreeViewEventArgs e)
+        private void treeOthers_AfterSelect(object sender, TreeViewEventArgs e)
         {
             try
             {
                 GkO1TBRfpu = false;
-                vSKHuv2FjS(H49xrv7MKd.SelectedNode);
+                ShowFolderMessages(treeOthers.SelectedNode);
             }
             catch (Exception ex)
             {
@@ -241,48 +241,48 @@ namespace CymeFen
             }
         }
 
-        private void FolderTree1_AfterCheck(object sender, TreeViewEventArgs e)
+        private void treeMail_AfterCheck(object sender, TreeViewEventArgs e)
         {
             // Repainting is held off while the check state is passed on through the subtree. This
             // avoids redrawing once per node.
-            MC7xvstKW3.BeginUpdate();
-            bsmHvU5JnJ(e.Node, e.Node.Checked);
-            MC7xvstKW3.EndUpdate();
+            treeMail.BeginUpdate();
+            CheckChildNodes(e.Node, e.Node.Checked);
+            treeMail.EndUpdate();
         }
 
-        private void FolderTree2_AfterCheck(object sender, TreeViewEventArgs e)
+        private void treeCalendar_AfterCheck(object sender, TreeViewEventArgs e)
         {
-            F2TxnG9UcQ.BeginUpdate();
-            bsmHvU5JnJ(e.Node, e.Node.Checked);
-            F2TxnG9UcQ.EndUpdate();
+            treeCalendar.BeginUpdate();
+            CheckChildNodes(e.Node, e.Node.Checked);
+            treeCalendar.EndUpdate();
         }
 
-        private void FolderTree3_AfterCheck(object sender, TreeViewEventArgs e)
+        private void treeContacts_AfterCheck(object sender, TreeViewEventArgs e)
         {
-            PyFxMmWvua.BeginUpdate();
-            bsmHvU5JnJ(e.Node, e.Node.Checked);
-            PyFxMmWvua.EndUpdate();
+            treeContacts.BeginUpdate();
+            CheckChildNodes(e.Node, e.Node.Checked);
+            treeContacts.EndUpdate();
         }
 
-        private void FolderTree4_AfterCheck(object sender, TreeViewEventArgs e)
+        private void treeTasks_AfterCheck(object sender, TreeViewEventArgs e)
         {
-            oJrxidlYr5.BeginUpdate();
-            bsmHvU5JnJ(e.Node, e.Node.Checked);
-            oJrxidlYr5.EndUpdate();
+            treeTasks.BeginUpdate();
+            CheckChildNodes(e.Node, e.Node.Checked);
+            treeTasks.EndUpdate();
         }
 
-        private void FolderTree5_AfterCheck(object sender, TreeViewEventArgs e)
+        private void treeNotes_AfterCheck(object sender, TreeViewEventArgs e)
         {
-            c6nxbc5X5N.BeginUpdate();
-            bsmHvU5JnJ(e.Node, e.Node.Checked);
-            c6nxbc5X5N.EndUpdate();
+            treeNotes.BeginUpdate();
+            CheckChildNodes(e.Node, e.Node.Checked);
+            treeNotes.EndUpdate();
         }
 
-        private void FolderTree6_AfterCheck(object sender, TreeViewEventArgs e)
+        private void treeOthers_AfterCheck(object sender, TreeViewEventArgs e)
         {
-            H49xrv7MKd.BeginUpdate();
-            bsmHvU5JnJ(e.Node, e.Node.Checked);
-            H49xrv7MKd.EndUpdate();
+            treeOthers.BeginUpdate();
+            CheckChildNodes(e.Node, e.Node.Checked);
+            treeOthers.EndUpdate();
         }
 
         private void RefreshEmlFolderTree(string path)
@@ -291,18 +291,18 @@ namespace CymeFen
             {
                 // This method can run on a worker thread. Clearing and enabling the tree must go
                 // through Invoke, which also blocks until that is done.
-                if (pvexV9iynb.InvokeRequired)
+                if (treeSourceFolders.InvokeRequired)
                 {
-                    pvexV9iynb.Invoke((MethodInvoker)delegate
+                    treeSourceFolders.Invoke((MethodInvoker)delegate
                     {
-                        pvexV9iynb.Nodes.Clear();
-                        pvexV9iynb.Enabled = true;
+                        treeSourceFolders.Nodes.Clear();
+                        treeSourceFolders.Enabled = true;
                     });
                 }
                 else
                 {
-                    pvexV9iynb.Nodes.Clear();
-                    pvexV9iynb.Enabled = true;
+                    treeSourceFolders.Nodes.Clear();
+                    treeSourceFolders.Enabled = true;
                 }
                 BuildEmlFolderTree();
             }
@@ -315,29 +315,29 @@ namespace CymeFen
         private void BuildEmlFolderTree()
         {
             TreeNode rootNode = null;
-            // The root folder depends on eP61YFMveC. A missing directory leaves the tree empty but
+            // The root folder depends on emlRootKind. A missing directory leaves the tree empty but
             // still resets the progress value.
-            string rootPath = eP61YFMveC == WXMeXCLPSUOjHLucWx.UBs4XeWOC8s7F1oJZX.y3yANQPdgG(45500) ? DTd1Dy3aJy : bgx1jgndZ4;
+            string rootPath = emlRootKind == WXMeXCLPSUOjHLucWx.UBs4XeWOC8s7F1oJZX.y3yANQPdgG(45500) ? emlRootPath : emlOtherRootPath;
 
             if (Directory.Exists(rootPath))
             {
-                if (pvexV9iynb.InvokeRequired)
+                if (treeSourceFolders.InvokeRequired)
                 {
                     // Invoke is synchronous, so rootNode is assigned by the time the next step
                     // reads it.
-                    pvexV9iynb.Invoke((MethodInvoker)delegate
+                    treeSourceFolders.Invoke((MethodInvoker)delegate
                     {
-                        rootNode = pvexV9iynb.Nodes.Add(rootPath);
+                        rootNode = treeSourceFolders.Nodes.Add(rootPath);
                     });
                 }
                 else
                 {
-                    rootNode = pvexV9iynb.Nodes.Add(rootPath);
+                    rootNode = treeSourceFolders.Nodes.Add(rootPath);
                 }
 
                 try
                 {
-                    eNDFYqhKUo();
+                    StartSourceFolders();
                     AddEmlRootFolder(rootPath, rootNode);
                 }
                 catch (Exception ex)
@@ -346,11 +346,11 @@ namespace CymeFen
                 }
             }
 
-            if (pvexV9iynb.InvokeRequired)
+            if (treeSourceFolders.InvokeRequired)
             {
-                pvexV9iynb.Invoke((MethodInvoker)delegate
+                treeSourceFolders.Invoke((MethodInvoker)delegate
                 {
-                    u8exus5fVm.Value = 0;
+                    progressBar.Value = 0;
                     if (rootNode != null)
                     {
                         rootNode.Expand();
@@ -360,7 +360,7 @@ namespace CymeFen
                 return;
             }
 
-            u8exus5fVm.Value = 0;
+            progressBar.Value = 0;
             if (rootNode != null)
             {
                 rootNode.Expand();
@@ -374,27 +374,27 @@ namespace CymeFen
                 clsFolderList rootFolder = new clsFolderList();
                 rootFolder.TreeNode = rootNode;
                 // The root entry goes into the list before its subfolders. The list therefore ends
-                // up as the root followed by a depth-first walk. gjWl7rtF0g must already hold a
+                // up as the root followed by a depth-first walk. sourceFolders must already hold a
                 // list; otherwise the catch below swallows the error and nothing under the root is
                 // listed.
-                gjWl7rtF0g.Add(rootFolder);
+                sourceFolders.Add(rootFolder);
                 EMLPopulateFolderTreeView(path, rootNode);
 
-                if (pvexV9iynb.InvokeRequired)
+                if (treeSourceFolders.InvokeRequired)
                 {
-                    pvexV9iynb.Invoke((MethodInvoker)delegate
+                    treeSourceFolders.Invoke((MethodInvoker)delegate
                     {
                         if (rootNode != null)
                         {
                             rootNode.Expand();
-                            pvexV9iynb.SelectedNode = rootNode;
+                            treeSourceFolders.SelectedNode = rootNode;
                         }
                     });
                 }
                 else if (rootNode != null)
                 {
                     rootNode.Expand();
-                    pvexV9iynb.SelectedNode = rootNode;
+                    treeSourceFolders.SelectedNode = rootNode;
                 }
             }
             catch (Exception)
@@ -425,13 +425,13 @@ namespace CymeFen
 
                         clsFolderList folder = new clsFolderList();
                         folder.TreeNode = folderNode;
-                        gjWl7rtF0g.Add(folder);
+                        sourceFolders.Add(folder);
 
                         // The node is built on the calling thread, but only attached to the tree
                         // on the UI thread.
-                        if (pvexV9iynb.InvokeRequired)
+                        if (treeSourceFolders.InvokeRequired)
                         {
-                            pvexV9iynb.Invoke((MethodInvoker)delegate
+                            treeSourceFolders.Invoke((MethodInvoker)delegate
                             {
                                 parentNode.Nodes.Add(folderNode);
                             });
@@ -453,9 +453,9 @@ namespace CymeFen
                     }
                     catch (UnauthorizedAccessException)
                     {
-                        if (pvexV9iynb.InvokeRequired)
+                        if (treeSourceFolders.InvokeRequired)
                         {
-                            pvexV9iynb.Invoke((MethodInvoker)delegate
+                            treeSourceFolders.Invoke((MethodInvoker)delegate
                             {
                                 parentNode.Nodes.Add(WXMeXCLPSUOjHLucWx.UBs4XeWOC8s7F1oJZX.y3yANQPdgG(48322));
                             });
@@ -469,9 +469,9 @@ namespace CymeFen
             }
             catch (UnauthorizedAccessException)
             {
-                if (pvexV9iynb.InvokeRequired)
+                if (treeSourceFolders.InvokeRequired)
                 {
-                    pvexV9iynb.Invoke((MethodInvoker)delegate
+                    treeSourceFolders.Invoke((MethodInvoker)delegate
                     {
                         parentNode.Nodes.Add(WXMeXCLPSUOjHLucWx.UBs4XeWOC8s7F1oJZX.y3yANQPdgG(48322));
                     });
@@ -487,18 +487,18 @@ namespace CymeFen
         {
             try
             {
-                if (pvexV9iynb.InvokeRequired)
+                if (treeSourceFolders.InvokeRequired)
                 {
-                    pvexV9iynb.Invoke((MethodInvoker)delegate
+                    treeSourceFolders.Invoke((MethodInvoker)delegate
                     {
-                        pvexV9iynb.Nodes.Clear();
-                        pvexV9iynb.Enabled = true;
+                        treeSourceFolders.Nodes.Clear();
+                        treeSourceFolders.Enabled = true;
                     });
                 }
                 else
                 {
-                    pvexV9iynb.Nodes.Clear();
-                    pvexV9iynb.Enabled = true;
+                    treeSourceFolders.Nodes.Clear();
+                    treeSourceFolders.Enabled = true;
                 }
                 BuildFolderTree();
             }
@@ -513,25 +513,25 @@ namespace CymeFen
             TreeNode rootNode = null;
 
             // This works the same way as the message-file tree above, but it is rooted at
-            // qq815sK0oi and filled by PopulateFolderTreeView.
-            if (Directory.Exists(qq815sK0oi))
+            // folderTreeRootPath and filled by EMLPopulateFolderTreeView.
+            if (Directory.Exists(folderTreeRootPath))
             {
-                if (pvexV9iynb.InvokeRequired)
+                if (treeSourceFolders.InvokeRequired)
                 {
-                    pvexV9iynb.Invoke((MethodInvoker)delegate
+                    treeSourceFolders.Invoke((MethodInvoker)delegate
                     {
-                        rootNode = pvexV9iynb.Nodes.Add(qq815sK0oi);
+                        rootNode = treeSourceFolders.Nodes.Add(folderTreeRootPath);
                     });
                 }
                 else
                 {
-                    rootNode = pvexV9iynb.Nodes.Add(qq815sK0oi);
+                    rootNode = treeSourceFolders.Nodes.Add(folderTreeRootPath);
                 }
 
                 try
                 {
-                    eNDFYqhKUo();
-                    AddRootFolder(qq815sK0oi, rootNode);
+                    StartSourceFolders();
+                    AddRootFolder(folderTreeRootPath, rootNode);
                 }
                 catch (Exception ex)
                 {
@@ -539,11 +539,11 @@ namespace CymeFen
                 }
             }
 
-            if (pvexV9iynb.InvokeRequired)
+            if (treeSourceFolders.InvokeRequired)
             {
-                pvexV9iynb.Invoke((MethodInvoker)delegate
+                treeSourceFolders.Invoke((MethodInvoker)delegate
                 {
-                    u8exus5fVm.Value = 0;
+                    progressBar.Value = 0;
                     if (rootNode != null)
                     {
                         rootNode.Expand();
@@ -552,7 +552,7 @@ namespace CymeFen
                 return;
             }
 
-            u8exus5fVm.Value = 0;
+            progressBar.Value = 0;
             if (rootNode != null)
             {
                 rootNode.Expand();
@@ -565,26 +565,26 @@ namespace CymeFen
             {
                 clsFolderList rootFolder = new clsFolderList();
                 rootFolder.TreeNode = rootNode;
-                // As with the other root, this entry precedes its subfolders in gjWl7rtF0g. Errors
+                // As with the other root, this entry precedes its subfolders in sourceFolders. Errors
                 // are swallowed, so a failure leaves a partly filled tree.
-                gjWl7rtF0g.Add(rootFolder);
+                sourceFolders.Add(rootFolder);
                 EMLPopulateFolderTreeView(path, rootNode);
 
-                if (pvexV9iynb.InvokeRequired)
+                if (treeSourceFolders.InvokeRequired)
                 {
-                    pvexV9iynb.Invoke((MethodInvoker)delegate
+                    treeSourceFolders.Invoke((MethodInvoker)delegate
                     {
                         if (rootNode != null)
                         {
                             rootNode.Expand();
-                            pvexV9iynb.SelectedNode = rootNode;
+                            treeSourceFolders.SelectedNode = rootNode;
                         }
                     });
                 }
                 else if (rootNode != null)
                 {
                     rootNode.Expand();
-                    pvexV9iynb.SelectedNode = rootNode;
+                    treeSourceFolders.SelectedNode = rootNode;
                 }
             }
             catch (Exception)

@@ -19,9 +19,9 @@ namespace CymeFen {
             this.olvColumnFileSize = new Paravit.OLVColumn();
             this.olvColumnTotalMessages = new Paravit.OLVColumn();
             this.statusStrip1 = new System.Windows.Forms.StatusStrip();
-            this.btnStart = new System.Windows.Forms.Button();
-            this.btnBack = new System.Windows.Forms.Button();
-            this.btnSrcHelper = new System.Windows.Forms.Button();
+            this.btnFinish = new System.Windows.Forms.Button();
+            this.btnSave = new System.Windows.Forms.Button();
+            this.btnBrowse = new System.Windows.Forms.Button();
             this.lblStatus = new System.Windows.Forms.Label();
             this.progbar = new System.Windows.Forms.ProgressBar();
             this.lblMessage = new System.Windows.Forms.Label();
@@ -46,7 +46,7 @@ namespace CymeFen {
             this.rdn_IncludeSub = new System.Windows.Forms.RadioButton();
             this.rdn_AllMails = new System.Windows.Forms.RadioButton();
             this.pictureBox1 = new System.Windows.Forms.PictureBox();
-            this.label1 = new System.Windows.Forms.Label();
+            this.lblHeader = new System.Windows.Forms.Label();
             this.cmbFileFormat = new System.Windows.Forms.ComboBox();
             this.txtFileSize = new System.Windows.Forms.TextBox();
             ((System.ComponentModel.ISupportInitialize)(this.logListView)).BeginInit();
@@ -84,7 +84,7 @@ namespace CymeFen {
             this.lblOptions.Size = new System.Drawing.Size(91, 14);
             this.lblOptions.TabIndex = 4;
             this.lblOptions.Text = "Filter Options";
-            this.lblOptions.Click += new System.EventHandler(this.max_lenght_combo_SelectedIndexChanged);
+            this.lblOptions.Click += new System.EventHandler(this.lblOptions_Click);
             // 
             // logListView
             // 
@@ -149,50 +149,50 @@ namespace CymeFen {
             this.statusStrip1.TabIndex = 12;
             this.statusStrip1.Text = "statusStrip1";
             // 
-            // btnStart
+            // btnFinish
             // 
-            this.btnStart.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(107)))), ((int)(((byte)(92)))), ((int)(((byte)(115)))));
-            this.btnStart.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.btnStart.ForeColor = System.Drawing.Color.White;
-            this.btnStart.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
-            this.btnStart.Location = new System.Drawing.Point(299, 580);
-            this.btnStart.Name = "btnStart";
-            this.btnStart.Size = new System.Drawing.Size(85, 33);
-            this.btnStart.TabIndex = 11;
-            this.btnStart.Text = "Finish";
-            this.btnStart.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
-            this.btnStart.UseVisualStyleBackColor = false;
-            this.btnStart.Click += new System.EventHandler(this.BtnCancel_Click);
+            this.btnFinish.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(107)))), ((int)(((byte)(92)))), ((int)(((byte)(115)))));
+            this.btnFinish.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.btnFinish.ForeColor = System.Drawing.Color.White;
+            this.btnFinish.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            this.btnFinish.Location = new System.Drawing.Point(299, 580);
+            this.btnFinish.Name = "btnFinish";
+            this.btnFinish.Size = new System.Drawing.Size(85, 33);
+            this.btnFinish.TabIndex = 11;
+            this.btnFinish.Text = "Finish";
+            this.btnFinish.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
+            this.btnFinish.UseVisualStyleBackColor = false;
+            this.btnFinish.Click += new System.EventHandler(this.BtnCancel_Click);
             // 
-            // btnBack
+            // btnSave
             // 
-            this.btnBack.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(75)))), ((int)(((byte)(181)))), ((int)(((byte)(73)))));
-            this.btnBack.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.btnBack.ForeColor = System.Drawing.Color.White;
-            this.btnBack.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
-            this.btnBack.Location = new System.Drawing.Point(171, 580);
-            this.btnBack.Name = "btnBack";
-            this.btnBack.Size = new System.Drawing.Size(122, 34);
-            this.btnBack.TabIndex = 10;
-            this.btnBack.Text = "Save to..";
-            this.btnBack.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
-            this.btnBack.UseVisualStyleBackColor = false;
-            this.btnBack.Click += new System.EventHandler(this.btn_save_Click);
+            this.btnSave.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(75)))), ((int)(((byte)(181)))), ((int)(((byte)(73)))));
+            this.btnSave.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.btnSave.ForeColor = System.Drawing.Color.White;
+            this.btnSave.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            this.btnSave.Location = new System.Drawing.Point(171, 580);
+            this.btnSave.Name = "btnSave";
+            this.btnSave.Size = new System.Drawing.Size(122, 34);
+            this.btnSave.TabIndex = 10;
+            this.btnSave.Text = "Save to..";
+            this.btnSave.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
+            this.btnSave.UseVisualStyleBackColor = false;
+            this.btnSave.Click += new System.EventHandler(this.btn_save_Click);
             // 
-            // btnSrcHelper
+            // btnBrowse
             // 
-            this.btnSrcHelper.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(107)))), ((int)(((byte)(92)))), ((int)(((byte)(115)))));
-            this.btnSrcHelper.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.btnSrcHelper.ForeColor = System.Drawing.Color.White;
-            this.btnSrcHelper.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
-            this.btnSrcHelper.Location = new System.Drawing.Point(489, 102);
-            this.btnSrcHelper.Name = "btnSrcHelper";
-            this.btnSrcHelper.Size = new System.Drawing.Size(85, 26);
-            this.btnSrcHelper.TabIndex = 2;
-            this.btnSrcHelper.Text = "Browse..";
-            this.btnSrcHelper.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
-            this.btnSrcHelper.UseVisualStyleBackColor = false;
-            this.btnSrcHelper.Click += new System.EventHandler(this.btn_back_Click);
+            this.btnBrowse.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(107)))), ((int)(((byte)(92)))), ((int)(((byte)(115)))));
+            this.btnBrowse.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.btnBrowse.ForeColor = System.Drawing.Color.White;
+            this.btnBrowse.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            this.btnBrowse.Location = new System.Drawing.Point(489, 102);
+            this.btnBrowse.Name = "btnBrowse";
+            this.btnBrowse.Size = new System.Drawing.Size(85, 26);
+            this.btnBrowse.TabIndex = 2;
+            this.btnBrowse.Text = "Browse..";
+            this.btnBrowse.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
+            this.btnBrowse.UseVisualStyleBackColor = false;
+            this.btnBrowse.Click += new System.EventHandler(this.btnBrowse_Click);
             // 
             // lblStatus
             // 
@@ -301,7 +301,7 @@ namespace CymeFen {
             this.rdn_NdayEmails.Text = "Get emails of last N days";
             this.rdn_NdayEmails.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
             this.rdn_NdayEmails.UseVisualStyleBackColor = true;
-            this.rdn_NdayEmails.CheckedChanged += new System.EventHandler(this.cbprotectionenabledisable_CheckedChanged);
+            this.rdn_NdayEmails.CheckedChanged += new System.EventHandler(this.rdn_NdayEmails_CheckedChanged);
             // 
             // panelAdvanceOption
             // 
@@ -323,7 +323,7 @@ namespace CymeFen {
             this.chkAdvanceOption.TabIndex = 33;
             this.chkAdvanceOption.Text = "EndDate";
             this.chkAdvanceOption.UseVisualStyleBackColor = true;
-            this.chkAdvanceOption.CheckedChanged += new System.EventHandler(this.cbfilesplit_CheckedChanged);
+            this.chkAdvanceOption.CheckedChanged += new System.EventHandler(this.chkAdvanceOption_CheckedChanged);
             // 
             // advLabel
             // 
@@ -378,7 +378,7 @@ namespace CymeFen {
             this.rdn_bymonth.Text = "emails by ...";
             this.rdn_bymonth.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
             this.rdn_bymonth.UseVisualStyleBackColor = true;
-            this.rdn_bymonth.CheckedChanged += new System.EventHandler(this.kryptonRadioButton1_CheckedChanged);
+            this.rdn_bymonth.CheckedChanged += new System.EventHandler(this.rdn_bymonth_CheckedChanged);
             // 
             // rdn_bydate
             // 
@@ -390,7 +390,7 @@ namespace CymeFen {
             this.rdn_bydate.Text = "emails by date";
             this.rdn_bydate.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
             this.rdn_bydate.UseVisualStyleBackColor = true;
-            this.rdn_bydate.CheckedChanged += new System.EventHandler(this.kryptonRadioButton2_CheckedChanged);
+            this.rdn_bydate.CheckedChanged += new System.EventHandler(this.rdn_bydate_CheckedChanged);
             // 
             // rdn_dateRange
             // 
@@ -402,7 +402,7 @@ namespace CymeFen {
             this.rdn_dateRange.Text = "datewise ...";
             this.rdn_dateRange.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
             this.rdn_dateRange.UseVisualStyleBackColor = true;
-            this.rdn_dateRange.CheckedChanged += new System.EventHandler(this.kryptonRadioButton3_CheckedChanged);
+            this.rdn_dateRange.CheckedChanged += new System.EventHandler(this.rdn_dateRange_CheckedChanged);
             // 
             // rdn_DBX
             // 
@@ -414,7 +414,7 @@ namespace CymeFen {
             this.rdn_DBX.Text = "emails from ";
             this.rdn_DBX.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
             this.rdn_DBX.UseVisualStyleBackColor = true;
-            this.rdn_DBX.CheckedChanged += new System.EventHandler(this.kryptonRadioButton5_CheckedChanged);
+            this.rdn_DBX.CheckedChanged += new System.EventHandler(this.rdn_DBX_CheckedChanged);
             // 
             // rdn_IMAP
             // 
@@ -426,7 +426,7 @@ namespace CymeFen {
             this.rdn_IMAP.Text = "emails from ";
             this.rdn_IMAP.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
             this.rdn_IMAP.UseVisualStyleBackColor = true;
-            this.rdn_IMAP.CheckedChanged += new System.EventHandler(this.kryptonRadioButton6_CheckedChanged);
+            this.rdn_IMAP.CheckedChanged += new System.EventHandler(this.rdn_IMAP_CheckedChanged);
             // 
             // rdn_bySubject
             // 
@@ -438,7 +438,7 @@ namespace CymeFen {
             this.rdn_bySubject.Text = "emails from ";
             this.rdn_bySubject.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
             this.rdn_bySubject.UseVisualStyleBackColor = true;
-            this.rdn_bySubject.CheckedChanged += new System.EventHandler(this.cbsingleperf_CheckedChanged);
+            this.rdn_bySubject.CheckedChanged += new System.EventHandler(this.rdn_bySubject_CheckedChanged);
             // 
             // rdn_NewMails
             // 
@@ -450,7 +450,7 @@ namespace CymeFen {
             this.rdn_NewMails.Text = "emails from ";
             this.rdn_NewMails.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
             this.rdn_NewMails.UseVisualStyleBackColor = true;
-            this.rdn_NewMails.CheckedChanged += new System.EventHandler(this.cbmultipleperf_CheckedChanged);
+            this.rdn_NewMails.CheckedChanged += new System.EventHandler(this.rdn_NewMails_CheckedChanged);
             // 
             // rdn_SharePoint
             // 
@@ -462,7 +462,7 @@ namespace CymeFen {
             this.rdn_SharePoint.Text = "emails from ";
             this.rdn_SharePoint.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
             this.rdn_SharePoint.UseVisualStyleBackColor = true;
-            this.rdn_SharePoint.CheckedChanged += new System.EventHandler(this.cbprotectionenable_CheckedChanged);
+            this.rdn_SharePoint.CheckedChanged += new System.EventHandler(this.rdn_SharePoint_CheckedChanged);
             // 
             // rdn_IncludeSub
             // 
@@ -474,7 +474,7 @@ namespace CymeFen {
             this.rdn_IncludeSub.Text = "emails from ";
             this.rdn_IncludeSub.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
             this.rdn_IncludeSub.UseVisualStyleBackColor = true;
-            this.rdn_IncludeSub.CheckedChanged += new System.EventHandler(this.cbprotectiondisable_CheckedChanged);
+            this.rdn_IncludeSub.CheckedChanged += new System.EventHandler(this.rdn_IncludeSub_CheckedChanged);
             // 
             // rdn_AllMails
             // 
@@ -486,7 +486,7 @@ namespace CymeFen {
             this.rdn_AllMails.Text = "All emails";
             this.rdn_AllMails.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
             this.rdn_AllMails.UseVisualStyleBackColor = true;
-            this.rdn_AllMails.CheckedChanged += new System.EventHandler(this.cbmsg_CheckedChanged);
+            this.rdn_AllMails.CheckedChanged += new System.EventHandler(this.rdn_AllMails_CheckedChanged);
             // 
             // pictureBox1
             // 
@@ -499,17 +499,17 @@ namespace CymeFen {
             this.pictureBox1.TabIndex = 45;
             this.pictureBox1.TabStop = false;
             // 
-            // label1
+            // lblHeader
             // 
-            this.label1.AutoSize = true;
-            this.label1.BackColor = System.Drawing.Color.Transparent;
-            this.label1.Font = new System.Drawing.Font("Microsoft Sans Serif", 6.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.label1.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(107)))), ((int)(((byte)(92)))), ((int)(((byte)(115)))));
-            this.label1.Location = new System.Drawing.Point(82, 59);
-            this.label1.Name = "label1";
-            this.label1.Size = new System.Drawing.Size(370, 12);
-            this.label1.TabIndex = 46;
-            this.label1.Text = "Windows 7,Vista,XP and server - w/SQL EXPRESS, OS: 32 and 64 bit (includes Window" +
+            this.lblHeader.AutoSize = true;
+            this.lblHeader.BackColor = System.Drawing.Color.Transparent;
+            this.lblHeader.Font = new System.Drawing.Font("Microsoft Sans Serif", 6.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.lblHeader.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(107)))), ((int)(((byte)(92)))), ((int)(((byte)(115)))));
+            this.lblHeader.Location = new System.Drawing.Point(82, 59);
+            this.lblHeader.Name = "lblHeader";
+            this.lblHeader.Size = new System.Drawing.Size(370, 12);
+            this.lblHeader.TabIndex = 46;
+            this.lblHeader.Text = "Windows 7,Vista,XP and server - w/SQL EXPRESS, OS: 32 and 64 bit (includes Window" +
                 "s 8 and 10)";
             // 
             // cmbFileFormat
@@ -548,7 +548,7 @@ namespace CymeFen {
             this.ClientSize = new System.Drawing.Size(586, 641);
             this.Controls.Add(this.txtFileSize);
             this.Controls.Add(this.cmbFileFormat);
-            this.Controls.Add(this.label1);
+            this.Controls.Add(this.lblHeader);
             this.Controls.Add(this.pictureBox1);
             this.Controls.Add(this.panelrdn);
             this.Controls.Add(this.loadingCircle2);
@@ -558,12 +558,12 @@ namespace CymeFen {
             this.Controls.Add(this.progbar);
             this.Controls.Add(this.lblStatus);
             this.Controls.Add(this.statusStrip1);
-            this.Controls.Add(this.btnStart);
-            this.Controls.Add(this.btnBack);
+            this.Controls.Add(this.btnFinish);
+            this.Controls.Add(this.btnSave);
             this.Controls.Add(this.logListView);
             this.Controls.Add(this.lblOptions);
             this.Controls.Add(this.lblSaveTo);
-            this.Controls.Add(this.btnSrcHelper);
+            this.Controls.Add(this.btnBrowse);
             this.Controls.Add(this.txtSaveTo);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
@@ -602,9 +602,9 @@ namespace CymeFen {
         private Paravit.OLVColumn olvColumnFileSize;
         private Paravit.OLVColumn olvColumnTotalMessages;
         private System.Windows.Forms.StatusStrip statusStrip1;
-        private System.Windows.Forms.Button btnStart;
-        private System.Windows.Forms.Button btnBack;
-        private System.Windows.Forms.Button btnSrcHelper;
+        private System.Windows.Forms.Button btnFinish;
+        private System.Windows.Forms.Button btnSave;
+        private System.Windows.Forms.Button btnBrowse;
         private System.Windows.Forms.Label lblStatus;
         private System.Windows.Forms.ProgressBar progbar;
         private System.Windows.Forms.Label lblMessage;
@@ -637,6 +637,6 @@ namespace CymeFen {
         public System.Windows.Forms.RadioButton rdn_IncludeSub;
         public System.Windows.Forms.RadioButton rdn_AllMails;
         private System.Windows.Forms.PictureBox pictureBox1;
-        private System.Windows.Forms.Label label1;
+        private System.Windows.Forms.Label lblHeader;
     }
 }

@@ -23,7 +23,7 @@ namespace CymeFen
         private void bw_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e)
         {
             // This default of 1 is replaced by the text box value before it is used.
-            int textFileSize1 = 1;
+            int fileSizeInGB = 1;
 
 
             // With no source files, nothing runs, including the completion block. The completion
@@ -70,28 +70,28 @@ namespace CymeFen
                                 {
                                     loadingCircle2.Visible = true;
                                     loadingCircle2.Active = true;
-                                    label1.Text = "Import in progress";
+                                    lblHeader.Text = "Import in progress";
                                     lblStatus.Text = "Source File : " + SourceOSTPath;
-                                    btnBack.Enabled = false;
+                                    btnSave.Enabled = false;
                                     // Control.Invoke runs the delegate on the UI thread and waits
-                                    // for it to finish. That is why textFileSize1 already holds
+                                    // for it to finish. That is why fileSizeInGB already holds
                                     // the parsed value when the size check below reads it.
                                     // Switching to BeginInvoke would let the check read the
                                     // default of 1. Text that is not a number gives 0, which
                                     // turns the split off.
-                                    int.TryParse(txtFileSize.Text, out textFileSize1);
-                                    btnSrcHelper.Enabled = false;
+                                    int.TryParse(txtFileSize.Text, out fileSizeInGB);
+                                    btnBrowse.Enabled = false;
                                 });
                             }
                             else
                             {
                                 loadingCircle2.Visible = true;
                                 loadingCircle2.Active = true;
-                                label1.Text = "Import in progress";
+                                lblHeader.Text = "Import in progress";
                                 lblStatus.Text = "Source File : " + SourceOSTPath;
-                                btnBack.Enabled = false;
-                                int.TryParse(txtFileSize.Text, out textFileSize1);
-                                btnSrcHelper.Enabled = false;
+                                btnSave.Enabled = false;
+                                int.TryParse(txtFileSize.Text, out fileSizeInGB);
+                                btnBrowse.Enabled = false;
                             }
 
 
@@ -133,7 +133,7 @@ namespace CymeFen
                                                 // and the entered size is non-zero.
                                                 if (chkAdvanceOption.Checked == true)
                                                 {
-                                                    if (textFileSize1 != 0)
+                                                    if (fileSizeInGB != 0)
                                                     {
                                                         // The cast to long comes before the multiplications.
                                                         // Without it the product is computed in int, and any
@@ -141,7 +141,7 @@ namespace CymeFen
                                                         // gives 2 * 1024 * 1024 * 1024 = 2,147,483,648
                                                         // bytes. A negative entry gives a negative limit,
                                                         // which the check below ignores.
-                                                        fileSizeLimit = (long)textFileSize1 * 1024 * 1024 * 1024;
+                                                        fileSizeLimit = (long)fileSizeInGB * 1024 * 1024 * 1024;
 
                                                         // This guard drops limits of zero or below, which
                                                         // come from negative entries.
@@ -1861,12 +1861,12 @@ namespace CymeFen
                     progbar.Invoke((MethodInvoker)delegate ()
                     {
                         progbar.Value = 0;
-                        label1.Text = "Please wait, we are currently processing your request!";
+                        lblHeader.Text = "Please wait, we are currently processing your request!";
                         lblStatus.Text = "Source File : ";
-                        btnBack.Enabled = true;
+                        btnSave.Enabled = true;
                         loadingCircle2.Visible = false;
                         loadingCircle2.Active = false;
-                        btnSrcHelper.Enabled = true;
+                        btnBrowse.Enabled = true;
                         // Starting a directory path through the shell opens it in Explorer. This
                         // happens once per run, not per source file.
                         Process.Start(destinationPSTPath);
@@ -1876,12 +1876,12 @@ namespace CymeFen
                 else
                 {
                     progbar.Value = 0;
-                    label1.Text = "Please wait, we are currently processing your request!";
+                    lblHeader.Text = "Please wait, we are currently processing your request!";
                     lblStatus.Text = "Source File : ";
-                    btnBack.Enabled = true;
+                    btnSave.Enabled = true;
                     loadingCircle2.Visible = false;
                     loadingCircle2.Active = false;
-                    btnSrcHelper.Enabled = true;
+                    btnBrowse.Enabled = true;
                     Process.Start(destinationPSTPath);
                     lblFolder.Text = "Export completed!";
                 }

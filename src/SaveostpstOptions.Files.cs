@@ -319,7 +319,7 @@ namespace CymeFen
                 // Every entry is scanned, and the last key that matches wins. Keys are compared by
                 // their ToString text, case-sensitively. Any exception is swallowed and the value
                 // found so far is returned. An extension with no match gives an empty string.
-                foreach (DictionaryEntry de in folderTable)
+                foreach (DictionaryEntry de in extensionMap)
                 {
                     if (de.Key.ToString() == MIMES)
                     {
@@ -380,39 +380,39 @@ namespace CymeFen
             return path.Replace(@"\\", string.Empty);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void max_lenght_combo_SelectedIndexChanged(Object sender, EventArgs e)
+        private void lblOptions_Click(Object sender, EventArgs e)
         {
 
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void kryptonRadioButton1_CheckedChanged(Object sender, EventArgs e)
+        private void rdn_bymonth_CheckedChanged(Object sender, EventArgs e)
         {
             // Only the "convert" choice enables panelAdvanceOption; every other choice below disables it.
-            currentFileName = "convert";
+            saveAsOption = "convert";
             panelAdvanceOption.Enabled = true;
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void kryptonRadioButton2_CheckedChanged(Object sender, EventArgs e)
+        private void rdn_bydate_CheckedChanged(Object sender, EventArgs e)
         {
-            currentFileName = "no_convert";
+            saveAsOption = "no_convert";
             panelAdvanceOption.Enabled = false;
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void kryptonRadioButton3_CheckedChanged(Object sender, EventArgs e)
+        private void rdn_dateRange_CheckedChanged(Object sender, EventArgs e)
         {
-            currentFileName = "overwrite";
+            saveAsOption = "overwrite";
             panelAdvanceOption.Enabled = false;
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void kryptonRadioButton5_CheckedChanged(Object sender, EventArgs e)
+        private void rdn_DBX_CheckedChanged(Object sender, EventArgs e)
         {
-            currentFileName = "no_group";
+            saveAsOption = "no_group";
             panelAdvanceOption.Enabled = false;
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void kryptonRadioButton6_CheckedChanged(Object sender, EventArgs e)
+        private void rdn_IMAP_CheckedChanged(Object sender, EventArgs e)
         {
-            currentFileName = "group";
+            saveAsOption = "group";
             panelAdvanceOption.Enabled = false;
         }
     }

@@ -179,18 +179,18 @@ namespace CymeFen
             IsForceClose = false;
             // This is set before the radio-button handler below is called, so the handler sees the
             // reset save option rather than a stale one.
-            currentFileName = "Save As PST";
+            saveAsOption = "Save As PST";
             // Convert is enabled again on each load, whatever state an earlier run left it in.
-            btnBack.Enabled = true;
+            btnSave.Enabled = true;
             // This appends to the header's current text instead of replacing it, so the text must
             // hold only its base value when this runs; a second load would add a second suffix. If
             // SoftwareAs is null, string concatenation treats it as empty and the title still
             // builds.
-            label1.Text = label1.Text + " (galnoRoOST to " + SoftwareAs + " - Version 10.5 @galnoRo OST to PST Converter)";
+            lblHeader.Text = lblHeader.Text + " (galnoRoOST to " + SoftwareAs + " - Version 10.5 @galnoRo OST to PST Converter)";
             // The handler is run once by hand so the controls match the reset save option without
             // the user clicking a radio button. It is passed null for both sender and event args,
             // so it must not rely on either.
-            kryptonRadioButton1_CheckedChanged(null, null);
+            rdn_bymonth_CheckedChanged(null, null);
             // FindString does a case-insensitive prefix match and returns the first item that
             // starts with "PDF", searching from index 0. It returns -1 when no item matches.
             int m = cmbFileFormat.FindString("PDF");
@@ -201,9 +201,9 @@ namespace CymeFen
             // to BuildTreeNodeList. An empty tree adds nothing.
             foreach (TreeNode o in treeView.Nodes)
             {
-                // Every root node is passed with the same selectedNodes, so the entries from all
+                // Every root node is passed with the same treeNodeList, so the entries from all
                 // roots gather in one list, in tree order.
-                BuildTreeNodeList(selectedNodes, o);
+                BuildTreeNodeList(treeNodeList, o);
             }
             // GetLength(0) is the number of rows in the two-dimensional table. Each row gives
             // exactly one key and one value.
@@ -211,7 +211,7 @@ namespace CymeFen
             {
                 // Rows are added in table order, with each key and value passed exactly as
                 // written, comma-joined keys included.
-                folderTable.Add(ExtensionEntries[index, 0], ExtensionEntries[index, 1]);
+                extensionMap.Add(ExtensionEntries[index, 0], ExtensionEntries[index, 1]);
             }
         }
     }

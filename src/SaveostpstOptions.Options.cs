@@ -6,33 +6,33 @@ namespace CymeFen
 {
 	public partial class SaveostpstOptions : Form
 	{
-		private void cbsingleperf_CheckedChanged(object sender, EventArgs e)
+		private void rdn_bySubject_CheckedChanged(object sender, EventArgs e)
 		{
 			// CheckedChanged fires on uncheck as well as check, so each of these handlers
-			// overwrites currentFileName, and the last box toggled decides its value.
-			currentFileName = "FF0000";
+			// overwrites saveAsOption, and the last box toggled decides its value.
+			saveAsOption = "FF0000";
 			this.panelAdvanceOption.Enabled = false;
 		}
 
-		private void cbmultipleperf_CheckedChanged(object sender, EventArgs e)
+		private void rdn_NewMails_CheckedChanged(object sender, EventArgs e)
 		{
-			currentFileName = "9362A5";
+			saveAsOption = "9362A5";
 			this.panelAdvanceOption.Enabled = false;
 		}
 
-		private void cbprotectionenable_CheckedChanged(object sender, EventArgs e)
+		private void rdn_SharePoint_CheckedChanged(object sender, EventArgs e)
 		{
-			currentFileName = "182C61";
+			saveAsOption = "182C61";
 			this.panelAdvanceOption.Enabled = false;
 		}
 
-		private void cbprotectiondisable_CheckedChanged(object sender, EventArgs e)
+		private void rdn_IncludeSub_CheckedChanged(object sender, EventArgs e)
 		{
-			currentFileName = "7B68EE";
+			saveAsOption = "7B68EE";
 			this.panelAdvanceOption.Enabled = false;
 		}
 
-		private void cbfilesplit_CheckedChanged(object sender, EventArgs e)
+		private void chkAdvanceOption_CheckedChanged(object sender, EventArgs e)
 		{
 			// The handler reads chkAdvanceOption rather than the sender, so all three controls follow
 			// that one box both ways.
@@ -48,15 +48,15 @@ namespace CymeFen
 			this.lblAdvance.Enabled = false;
 		}
 
-		private void cbmsg_CheckedChanged(object sender, EventArgs e)
+		private void rdn_AllMails_CheckedChanged(object sender, EventArgs e)
 		{
-			currentFileName = "b2b2b2";
+			saveAsOption = "b2b2b2";
 			this.panelAdvanceOption.Enabled = false;
 		}
 
-		private void cbprotectionenabledisable_CheckedChanged(object sender, EventArgs e)
+		private void rdn_NdayEmails_CheckedChanged(object sender, EventArgs e)
 		{
-			currentFileName = "CC0000";
+			saveAsOption = "CC0000";
 			this.panelAdvanceOption.Enabled = false;
 		}
 
@@ -94,12 +94,12 @@ namespace CymeFen
 		{
 			// The bar goes back to zero so a later run starts empty.
 			this.progbar.Value = 0;
-			this.label1.Text = "Save Window";
+			this.lblHeader.Text = "Save Window";
 			this.lblMessage.Text = "You can find the Resultant files at PST file location";
-			this.btnBack.Enabled = true;
+			this.btnSave.Enabled = true;
 			this.loadingCircle2.Visible = false;
 			this.loadingCircle2.Active = false;
-			this.btnSrcHelper.Enabled = true;
+			this.btnBrowse.Enabled = true;
 			// If the start throws, the status text below is never set, so it stays on its earlier
 			// message.
 			Process.Start(this.destinationPSTPath);

@@ -258,7 +258,7 @@ namespace CymeFen
             bool retValue = false;
             // Returns the Checked state of the first node whose FullPath equals val exactly, or
             // false when no node matches.
-            foreach (TreeNode n in selectedNodes)
+            foreach (TreeNode n in treeNodeList)
             {
                 if (n.FullPath == val)
                 {

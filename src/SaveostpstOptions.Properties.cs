@@ -22,7 +22,7 @@ namespace CymeFen
 			mailHeaders = new List<ExMailHeaderClass>();
 			// Fourteen slots, each starting as an empty string rather than null.
 			selectedFiles = new string[] { "", "", "", "", "", "", "", "", "", "", "", "", "", "" };
-			currentFileName = "";
+			saveAsOption = "";
 			outputFolderPath = string.Empty;
 			outputFileName = string.Empty;
 			outputExtension = string.Empty;
@@ -31,8 +31,8 @@ namespace CymeFen
 			savePath = string.Empty;
 			currentFolderName = "";
 			currentFolderPath = "";
-			selectedNodes = new List<TreeNode>();
-			folderTable = new Hashtable();
+			treeNodeList = new List<TreeNode>();
+			extensionMap = new Hashtable();
 			// The fields are set before InitializeComponent, so anything it triggers already finds
 			// them holding their empty values.
 			InitializeComponent();
@@ -50,20 +50,20 @@ namespace CymeFen
 
 		public string SoftwareAs
 		{
-			get { return sourceFilePath; }
-			set { sourceFilePath = value; }
+			get { return softwareAs; }
+			set { softwareAs = value; }
 		}
 
 		public string DestinationStoreName
 		{
-			get { return targetFilePath; }
-			set { targetFilePath = value; }
+			get { return destinationStoreName; }
+			set { destinationStoreName = value; }
 		}
 
 		public string SourceOSTPath
 		{
-			get { return statusText; }
-			set { statusText = value; }
+			get { return sourceOstPath; }
+			set { sourceOstPath = value; }
 		}
 
 		public List<clsFolderList> FolderList
@@ -80,20 +80,20 @@ namespace CymeFen
 
 		public List<string> LstSpecialCharaters
 		{
-			get { return selctedPst_Folder_Label; }
-			set { selctedPst_Folder_Label = value; }
+			get { return specialCharacters; }
+			set { specialCharacters = value; }
 		}
 
 		public string tempPath
 		{
-			get { return selectedFormat; }
-			set { selectedFormat = value; }
+			get { return tempFolderPath; }
+			set { tempFolderPath = value; }
 		}
 
 		public List<ExMailBoxDetailsClass> AllMailBoxDetails
 		{
-			get { return pstFileNames; }
-			set { pstFileNames = value; }
+			get { return allMailBoxDetails; }
+			set { allMailBoxDetails = value; }
 		}
 
 		public List<ExMailBoxFolderTreeClass> AllMailboxFolderTreeList
@@ -110,8 +110,8 @@ namespace CymeFen
 
 		public object ExVeddbSession
 		{
-			get { return syncLock; }
-			set { syncLock = value; }
+			get { return veddbSession; }
+			set { veddbSession = value; }
 		}
 
 		public Hashtable HashListOfTables
@@ -128,14 +128,14 @@ namespace CymeFen
 
 		public bool ispubdb
 		{
-			get { return isRunning; }
-			set { isRunning = value; }
+			get { return isPubDb; }
+			set { isPubDb = value; }
 		}
 
 		public List<sourceFileList> sourceFileListData
 		{
-			get { return MySource; }
-			set { MySource = value; }
+			get { return sourceFiles; }
+			set { sourceFiles = value; }
 		}
 	}
 }

@@ -21,7 +21,7 @@ namespace CymeFen
         private void BtnCancel_Click(object sender, EventArgs e)
         {
             // In log mode this button sets the flag instead of closing the form.
-            if (label1.Text == Resources.show_logs)
+            if (lblHeader.Text == Resources.show_logs)
             {
                 IsForceClose = true;
                 return;
@@ -267,7 +267,7 @@ namespace CymeFen
         /// The path box changes only on OK with a non-empty selection. Cancelling keeps the
         /// previous destination.
         /// </summary>
-        private void btn_back_Click(object sender, EventArgs e)
+        private void btnBrowse_Click(object sender, EventArgs e)
         {
             DialogResult folder;
             FolderBrowserDialog FolderBrowse = new FolderBrowserDialog();
@@ -393,7 +393,7 @@ namespace CymeFen
             {
                 MessageBox.Show(Resources.select_destination, pd.pd_title);
             }
-            else if (btnBack.Text == Resources.ok)
+            else if (btnSave.Text == Resources.ok)
             {
                 if (SoftwareAs != "Eml to Office365")
                 {

@@ -36,7 +36,7 @@ namespace CymeFen.Tests
 
             Driver.Export(Driver.OpenMainWindow(Driver.Sample), "MBOX", destination, dialog =>
             {
-                Driver.Get<Label>(dialog, "label1").Text = "Import in progress";
+                Driver.Get<Label>(dialog, "lblHeader").Text = "Import in progress";
                 Driver.Click(dialog, "BtnCancel_Click");
                 stillOpen = dialog.Visible;
             });
@@ -98,7 +98,7 @@ namespace CymeFen.Tests
             root.Nodes.Add("Inbox").Checked = true;
             root.Nodes.Add("Sent");
             var dialog = new SaveostpstOptions();
-            Driver.Set(dialog, "selectedNodes", root.Nodes.Cast<TreeNode>().ToList());
+            Driver.Set(dialog, "treeNodeList", root.Nodes.Cast<TreeNode>().ToList());
 
             Assert.True((bool)Driver.Call(dialog, "FolderisCheck", "store\\Inbox"));
             Assert.False((bool)Driver.Call(dialog, "FolderisCheck", "store\\Sent"));

@@ -42,7 +42,7 @@ namespace CymeFen.Tests
             string pst = Path.Combine(Exported("PST"), "Mailbox.pst");
 
             CymeFen main = Driver.OpenMainWindow(pst);
-            TreeView others = Driver.Get<TreeView>(main, "H49xrv7MKd");
+            TreeView others = Driver.Get<TreeView>(main, "treeOthers");
             Driver.Get<TabControl>(main, "tabCategories").SelectedIndex = 5;
             others.SelectedNode = others.Nodes[0].Nodes.Cast<TreeNode>().Single(n => n.Text == "Inbox");
             Assert.Equal(30, Driver.Get<Paravit.FastObjectListView>(main, "lvMessages").GetItemCount());

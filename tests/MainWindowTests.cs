@@ -12,7 +12,7 @@ namespace CymeFen.Tests
         {
             CymeFen main = Driver.OpenMainWindow(Driver.Sample);
 
-            TreeView others = Driver.Get<TreeView>(main, "H49xrv7MKd");
+            TreeView others = Driver.Get<TreeView>(main, "treeOthers");
             TreeNode root = others.Nodes.Cast<TreeNode>().Single();
             Assert.Equal(Driver.Sample, root.Text);
             Assert.Equal(new[] { "Inbox", "Sent Items", "Calendar", "Contacts", "Tasks", "Notes", "Journal" },
@@ -20,14 +20,14 @@ namespace CymeFen.Tests
             // Each folder now answers to its node in the category tree, which the export matches.
             List<clsFolderList> folders = Driver.Get<List<sourceFileList>>(main, "sourceFileListData").Single().FolderList;
             Assert.All(folders, f => Assert.Same(others, f.TreeNode.TreeView));
-            Assert.Empty(Driver.Get<TreeView>(main, "MC7xvstKW3").Nodes[0].Nodes);
+            Assert.Empty(Driver.Get<TreeView>(main, "treeMail").Nodes[0].Nodes);
         }
 
         [Fact]
         public void Selecting_a_folder_lists_its_messages_and_a_root_clears_them()
         {
             CymeFen main = Driver.OpenMainWindow(Driver.Sample);
-            TreeView others = Driver.Get<TreeView>(main, "H49xrv7MKd");
+            TreeView others = Driver.Get<TreeView>(main, "treeOthers");
             var messages = Driver.Get<Paravit.FastObjectListView>(main, "lvMessages");
             Driver.Get<TabControl>(main, "tabCategories").SelectedIndex = 5;
 
@@ -42,7 +42,7 @@ namespace CymeFen.Tests
         public void Checking_a_node_passes_its_state_to_every_subfolder()
         {
             CymeFen main = Driver.OpenMainWindow(Driver.Sample);
-            TreeNode root = Driver.Get<TreeView>(main, "H49xrv7MKd").Nodes[0];
+            TreeNode root = Driver.Get<TreeView>(main, "treeOthers").Nodes[0];
 
             root.Checked = true;
             root.Checked = false;
@@ -63,7 +63,7 @@ namespace CymeFen.Tests
             Driver.Click(main, "openToolStripMenuItem_Click");
 
             Assert.Single(Driver.Get<List<sourceFileList>>(main, "sourceFileListData"));
-            Assert.Equal(7, Driver.Get<TreeView>(main, "H49xrv7MKd").Nodes[0].Nodes.Count);
+            Assert.Equal(7, Driver.Get<TreeView>(main, "treeOthers").Nodes[0].Nodes.Count);
         }
 
         [Fact]
@@ -77,7 +77,7 @@ namespace CymeFen.Tests
             CymeFen main = Driver.OpenMainWindow(notAStore);
 
             Assert.Null(Driver.Get<List<sourceFileList>>(main, "sourceFileListData").Single().FolderList);
-            Assert.Empty(Driver.Get<TreeView>(main, "H49xrv7MKd").Nodes[0].Nodes);
+            Assert.Empty(Driver.Get<TreeView>(main, "treeOthers").Nodes[0].Nodes);
         }
     }
 }
