@@ -312,7 +312,7 @@ namespace CymeFen
 			FileRecoveryType = "PST";
 		}
 
-		private void btnCancel_Click(object e, EventArgs i)
+		private void btnCancel_Click(object sender, EventArgs e)
 		{
 			CancelProcess = true;
 			base.Close();
@@ -321,7 +321,7 @@ namespace CymeFen
 		/// <summary>
 		/// The chosen file is stored in EDBSTMPath only on OK. Cancelling keeps the previous value.
 		/// </summary>
-		private void btnBrowse_MDB_Click(object e, EventArgs i)
+		private void btnBrowse_MDB_Click(object sender, EventArgs e)
 		{
 			OpenFileDialog openFileDialog = new OpenFileDialog();
 			openFileDialog.Filter = "MDB File(*.mdb)|*.mdb;";
@@ -338,7 +338,7 @@ namespace CymeFen
 		/// The working-folder box is disabled, so this is the only way to change it. Cancelling
 		/// keeps the previous folder.
 		/// </summary>
-		private void btnBrowseTemp_Click(object e, EventArgs i)
+		private void btnBrowseTemp_Click(object sender, EventArgs e)
 		{
 			FolderBrowserDialog folderBrowserDialog = new FolderBrowserDialog();
 			DialogResult dialogResult = folderBrowserDialog.ShowDialog();
@@ -349,7 +349,7 @@ namespace CymeFen
 			}
 		}
 
-		private void BrowseLoadDialog_Load(object e, EventArgs i)
+		private void BrowseLoadDialog_Load(object sender, EventArgs e)
 		{
 			// Starts as cancelled, so closing by the title bar or any path other than Convert
 			// reports CancelProcess as true. This replaces the "PST"/false set in the constructor
@@ -376,7 +376,7 @@ namespace CymeFen
 		/// CancelProcess. The empty-list message reads pd.pd_title, so pd must be set before the
 		/// dialog is shown.
 		/// </summary>
-		private void btnConvert_Click(object e, EventArgs i)
+		private void btnConvert_Click(object sender, EventArgs e)
 		{
 			if (sourceFileListData.Count == 0)
 			{
@@ -574,7 +574,7 @@ namespace CymeFen
 			}
 		}
 
-		private void btnAddFiles_Click(object e, EventArgs i)
+		private void btnAddFiles_Click(object sender, EventArgs e)
 		{
 			OpenFileDialog openFileDialog = new OpenFileDialog();
 			openFileDialog.Filter = "All Supportive File(*.edb,*.nsf, *.mbx, *.mbox, *.ost, *.pst)|*.edb; *.nsf; *.mbx; *.mbox; *.ost; *.pst|MDBx Storage File(*.stm)|*.stm";
@@ -582,7 +582,6 @@ namespace CymeFen
 			DialogResult dialogResult = openFileDialog.ShowDialog();
 			if (dialogResult == DialogResult.OK)
 			{
-				_ = openFileDialog.FileName;
 				// Only one file can be picked. Just .mbx, .edb and .mbox are stripped from the
 				// name, so "Box.NSF" is shown as "box.nsf".
 				try
@@ -613,7 +612,7 @@ namespace CymeFen
 			flistBxSourcePath.AddObjects(sourceFileListData);
 		}
 
-		private void btnAddFolder_Click(object e, EventArgs i)
+		private void btnAddFolder_Click(object sender, EventArgs e)
 		{
 			FolderBrowserDialog folderBrowserDialog = new FolderBrowserDialog();
 			DialogResult dialogResult = folderBrowserDialog.ShowDialog();
@@ -642,7 +641,7 @@ namespace CymeFen
 		/// The entry is removed from both the list and the view so the two stay in step. Nothing
 		/// happens when no row is selected.
 		/// </summary>
-		private void btnRemove_Click(object e, EventArgs i)
+		private void btnRemove_Click(object sender, EventArgs e)
 		{
 			object selectedObject = flistBxSourcePath.SelectedObject;
 			if (selectedObject != null)
@@ -657,7 +656,7 @@ namespace CymeFen
 		/// <summary>
 		/// The list and the view are cleared together. Any exception is discarded.
 		/// </summary>
-		private void btnRemoveAll_Click(object e, EventArgs i)
+		private void btnRemoveAll_Click(object sender, EventArgs e)
 		{
 			try
 			{

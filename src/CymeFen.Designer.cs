@@ -190,7 +190,7 @@ namespace CymeFen
                     return i;
                 }
             }
-            return 5;
+            return fragments.Length;
         }
 
         private void exportMailboxToolStripMenuItem_Click(object sender, EventArgs e)

@@ -166,12 +166,12 @@ namespace CymeFen
                                                 // These two calls must run before GetContents and
                                                 // the add loop. The loop below writes each message
                                                 // into currentFolder.
-                                                pstAddIntoPSTFolder(folder.folderInfo.RetrieveFullPath().ToString(), folder.folderInfo.ContainerClass);
-                                                pstcreatesubfolder(folder.folderInfo.RetrieveFullPath().ToString());
+                                                pstAddIntoPSTFolder(folder.folderInfo.RetrieveFullPath(), folder.folderInfo.ContainerClass);
+                                                pstcreatesubfolder(folder.folderInfo.RetrieveFullPath());
 
                                                 sp = new savingLogProgress();
                                                 sp.mailbox_name = DestinationStoreName;
-                                                sp.folder_path = folder.folderInfo.RetrieveFullPath().ToString();
+                                                sp.folder_path = folder.folderInfo.RetrieveFullPath();
                                                 // The logged total is the folder's ContentCount. The
                                                 // saved count is filled in as the loop advances.
                                                 sp.loaded_message_count = folder.folderInfo.ContentCount;
@@ -193,7 +193,7 @@ namespace CymeFen
                                                             }
                                                             lblFolder.Text = "";
 
-                                                            lblFolder.Text = "Importing items from " + folder.folderInfo.RetrieveFullPath().ToString() + "...";
+                                                            lblFolder.Text = "Importing items from " + folder.folderInfo.RetrieveFullPath() + "...";
                                                         });
                                                     }
                                                     else
@@ -206,7 +206,7 @@ namespace CymeFen
                                                         }
                                                         lblFolder.Text = "";
 
-                                                        lblFolder.Text = "Importing items from " + folder.folderInfo.RetrieveFullPath().ToString() + "...";
+                                                        lblFolder.Text = "Importing items from " + folder.folderInfo.RetrieveFullPath() + "...";
                                                     }
 
 
@@ -227,7 +227,7 @@ namespace CymeFen
                                                             progbar.Maximum = folderMessagesCollections.Count + 1;
                                                             lblFolder.Text = "";
 
-                                                            lblFolder.Text = "Importing items from " + folder.folderInfo.RetrieveFullPath().ToString() + "...";
+                                                            lblFolder.Text = "Importing items from " + folder.folderInfo.RetrieveFullPath() + "...";
                                                         });
                                                     }
                                                     else
@@ -235,13 +235,13 @@ namespace CymeFen
                                                         progbar.Maximum = folderMessagesCollections.Count + 1;
                                                         lblFolder.Text = "";
 
-                                                        lblFolder.Text = "Importing items from " + folder.folderInfo.RetrieveFullPath().ToString() + "...";
+                                                        lblFolder.Text = "Importing items from " + folder.folderInfo.RetrieveFullPath() + "...";
                                                     }
 
                                                     if (folderMessagesCollections.Count > 0)
                                                     {
                                                         int i = 0;
-                                                        long counter = Convert.ToInt64(folderMessagesCollections.Count);
+                                                        long counter = folderMessagesCollections.Count;
                                                         foreach (var eM in folderMessagesCollections)
                                                         {
                                                             i++;
@@ -276,7 +276,7 @@ namespace CymeFen
                                                                         // with no subject leaves both unchanged.
                                                                         if (message.Subject != null)
                                                                         {
-                                                                            lblFolder.Text = "" + i + " of " + counter + " messages - " + message.Subject.ToString() + "";
+                                                                            lblFolder.Text = "" + i + " of " + counter + " messages - " + message.Subject + "";
                                                                             if (sp != null)
                                                                             {
                                                                                 logListView.RefreshObject(sp);
@@ -288,7 +288,7 @@ namespace CymeFen
                                                                 {
                                                                     if (message.Subject != null)
                                                                     {
-                                                                        lblFolder.Text = "" + i + " of " + counter + " messages - " + message.Subject.ToString() + "";
+                                                                        lblFolder.Text = "" + i + " of " + counter + " messages - " + message.Subject + "";
                                                                         if (sp != null)
                                                                         {
                                                                             logListView.RefreshObject(sp);
@@ -340,12 +340,12 @@ namespace CymeFen
                                                 // The directory is created before the contents are
                                                 // read, so checked folders that hold no messages
                                                 // still appear in the output.
-                                                string DESTI = destinationPSTPath + "\\" + DestinationStoreName + "\\" + CleanFolderPath(folder.folderInfo.RetrieveFullPath().ToString());
+                                                string DESTI = destinationPSTPath + "\\" + DestinationStoreName + "\\" + CleanFolderPath(folder.folderInfo.RetrieveFullPath());
                                                 System.IO.Directory.CreateDirectory(DESTI);
 
                                                 sp = new savingLogProgress();
                                                 sp.mailbox_name = DestinationStoreName;
-                                                sp.folder_path = folder.folderInfo.RetrieveFullPath().ToString();
+                                                sp.folder_path = folder.folderInfo.RetrieveFullPath();
                                                 sp.loaded_message_count = folder.folderInfo.ContentCount;
                                                 sp.saved_message_count = 0;
 
@@ -356,13 +356,13 @@ namespace CymeFen
                                                         progbar.Invoke((MethodInvoker)delegate ()
                                                         {
                                                             lblMessage.Text = "";
-                                                            lblFolder.Text = "Importing items from " + folder.folderInfo.RetrieveFullPath().ToString() + "...";
+                                                            lblFolder.Text = "Importing items from " + folder.folderInfo.RetrieveFullPath() + "...";
                                                         });
                                                     }
                                                     else
                                                     {
                                                         lblMessage.Text = "";
-                                                        lblFolder.Text = "Importing items from " + folder.folderInfo.RetrieveFullPath().ToString() + "...";
+                                                        lblFolder.Text = "Importing items from " + folder.folderInfo.RetrieveFullPath() + "...";
                                                     }
 
 
@@ -374,7 +374,7 @@ namespace CymeFen
                                                         {
                                                             progbar.Maximum = folderMessagesCollections.Count + 1;
                                                             lblFolder.Text = "";
-                                                            lblFolder.Text = "Importing items from " + folder.folderInfo.RetrieveFullPath().ToString() + "...";
+                                                            lblFolder.Text = "Importing items from " + folder.folderInfo.RetrieveFullPath() + "...";
                                                             if (sp != null)
                                                             {
                                                                 logListView.AddObject(sp);
@@ -387,7 +387,7 @@ namespace CymeFen
                                                     {
                                                         progbar.Maximum = folderMessagesCollections.Count + 1;
                                                         lblFolder.Text = "";
-                                                        lblFolder.Text = "Importing items from " + folder.folderInfo.RetrieveFullPath().ToString() + "...";
+                                                        lblFolder.Text = "Importing items from " + folder.folderInfo.RetrieveFullPath() + "...";
                                                         if (sp != null)
                                                         {
                                                             logListView.AddObject(sp);
@@ -400,7 +400,7 @@ namespace CymeFen
                                                     if (folderMessagesCollections.Count > 0)
                                                     {
                                                         int i = 0;
-                                                        long counter = Convert.ToInt64(folderMessagesCollections.Count);
+                                                        long counter = folderMessagesCollections.Count;
                                                         foreach (var eM in folderMessagesCollections)
                                                         {
                                                             i++;
@@ -494,7 +494,7 @@ namespace CymeFen
                                                                     {
                                                                         if (message.Subject != null)
                                                                         {
-                                                                            lblFolder.Text = "" + i + " of " + counter + " messages - " + message.Subject.ToString() + "";
+                                                                            lblFolder.Text = "" + i + " of " + counter + " messages - " + message.Subject + "";
                                                                         }
                                                                         if (sp != null)
                                                                         {
@@ -506,7 +506,7 @@ namespace CymeFen
                                                                 {
                                                                     if (message.Subject != null)
                                                                     {
-                                                                        lblFolder.Text = "" + i + " of " + counter + " messages - " + message.Subject.ToString() + "";
+                                                                        lblFolder.Text = "" + i + " of " + counter + " messages - " + message.Subject + "";
                                                                     }
                                                                     if (sp != null)
                                                                     {
@@ -564,11 +564,11 @@ namespace CymeFen
                                                 clsFolderList folder = new clsFolderList();
                                                 folder.folderInfo = personalStorage.GetFolderById(item1.folderInfo.EntryId);
 
-                                                string DESTIPDF = PDFRoot + "\\" + CleanFolderPath(folder.folderInfo.RetrieveFullPath().ToString());
+                                                string DESTIPDF = PDFRoot + "\\" + CleanFolderPath(folder.folderInfo.RetrieveFullPath());
 
                                                 sp = new savingLogProgress();
                                                 sp.mailbox_name = DestinationStoreName;
-                                                sp.folder_path = folder.folderInfo.RetrieveFullPath().ToString();
+                                                sp.folder_path = folder.folderInfo.RetrieveFullPath();
                                                 sp.loaded_message_count = folder.folderInfo.ContentCount;
                                                 sp.saved_message_count = 0;
 
@@ -581,13 +581,13 @@ namespace CymeFen
                                                         progbar.Invoke((MethodInvoker)delegate ()
                                                         {
                                                             lblFolder.Text = "";
-                                                            lblFolder.Text = "Importing items from " + folder.folderInfo.RetrieveFullPath().ToString() + "...";
+                                                            lblFolder.Text = "Importing items from " + folder.folderInfo.RetrieveFullPath() + "...";
                                                         });
                                                     }
                                                     else
                                                     {
                                                         lblFolder.Text = "";
-                                                        lblFolder.Text = "Importing items from " + folder.folderInfo.RetrieveFullPath().ToString() + "...";
+                                                        lblFolder.Text = "Importing items from " + folder.folderInfo.RetrieveFullPath() + "...";
                                                     }
 
                                                     MessageInfoCollection folderMessagesCollections = folder.folderInfo.GetContents();
@@ -599,7 +599,7 @@ namespace CymeFen
                                                         {
                                                             progbar.Maximum = folderMessagesCollections.Count + 1;
                                                             lblFolder.Text = "";
-                                                            lblFolder.Text = "Importing items from " + folder.folderInfo.RetrieveFullPath().ToString() + "...";
+                                                            lblFolder.Text = "Importing items from " + folder.folderInfo.RetrieveFullPath() + "...";
                                                             if (sp != null)
                                                             {
                                                                 logListView.AddObject(sp);
@@ -612,7 +612,7 @@ namespace CymeFen
                                                     {
                                                         progbar.Maximum = folderMessagesCollections.Count + 1;
                                                         lblFolder.Text = "";
-                                                        lblFolder.Text = "Importing items from " + folder.folderInfo.RetrieveFullPath().ToString() + "...";
+                                                        lblFolder.Text = "Importing items from " + folder.folderInfo.RetrieveFullPath() + "...";
                                                         if (sp != null)
                                                         {
                                                             logListView.AddObject(sp);
@@ -626,7 +626,7 @@ namespace CymeFen
                                                         string PDFToMerge = DESTIPDF + "\\PDFToMerge";
                                                         System.IO.Directory.CreateDirectory(PDFToMerge);
                                                         int i = 0;
-                                                        long counter = Convert.ToInt64(folderMessagesCollections.Count);
+                                                        long counter = folderMessagesCollections.Count;
 
                                                         foreach (var eM in folderMessagesCollections)
                                                         {
@@ -686,7 +686,7 @@ namespace CymeFen
                                                                             // the folder's full item count. Skipped items are
                                                                             // included in counter, so the label can end below
                                                                             // it.
-                                                                            lblFolder.Text = "" + i + " of " + counter + " messages - " + message.Subject.ToString() + "";
+                                                                            lblFolder.Text = "" + i + " of " + counter + " messages - " + message.Subject + "";
                                                                         }
                                                                         if (sp != null)
                                                                         {
@@ -698,7 +698,7 @@ namespace CymeFen
                                                                 {
                                                                     if (message.Subject != null)
                                                                     {
-                                                                        lblFolder.Text = "" + i + " of " + counter + " messages - " + message.Subject.ToString() + "";
+                                                                        lblFolder.Text = "" + i + " of " + counter + " messages - " + message.Subject + "";
                                                                     }
                                                                     if (sp != null)
                                                                     {
@@ -849,11 +849,11 @@ namespace CymeFen
                                                 clsFolderList folder = new clsFolderList();
                                                 folder.folderInfo = personalStorage.GetFolderById(item1.folderInfo.EntryId);
 
-                                                string DESTI = TEMP + "\\" + CleanFolderPath(folder.folderInfo.RetrieveFullPath().ToString());
+                                                string DESTI = TEMP + "\\" + CleanFolderPath(folder.folderInfo.RetrieveFullPath());
 
                                                 sp = new savingLogProgress();
                                                 sp.mailbox_name = DestinationStoreName;
-                                                sp.folder_path = folder.folderInfo.RetrieveFullPath().ToString();
+                                                sp.folder_path = folder.folderInfo.RetrieveFullPath();
                                                 sp.loaded_message_count = folder.folderInfo.ContentCount;
                                                 sp.saved_message_count = 0;
 
@@ -868,13 +868,13 @@ namespace CymeFen
                                                         progbar.Invoke((MethodInvoker)delegate ()
                                                         {
                                                             lblFolder.Text = "";
-                                                            lblFolder.Text = "Importing items from " + folder.folderInfo.RetrieveFullPath().ToString() + "...";
+                                                            lblFolder.Text = "Importing items from " + folder.folderInfo.RetrieveFullPath() + "...";
                                                         });
                                                     }
                                                     else
                                                     {
                                                         lblFolder.Text = "";
-                                                        lblFolder.Text = "Importing items from " + folder.folderInfo.RetrieveFullPath().ToString() + "...";
+                                                        lblFolder.Text = "Importing items from " + folder.folderInfo.RetrieveFullPath() + "...";
 
                                                     }
 
@@ -887,7 +887,7 @@ namespace CymeFen
                                                         {
                                                             progbar.Maximum = folderMessagesCollections.Count + 1;
                                                             lblFolder.Text = "";
-                                                            lblFolder.Text = "Importing items from " + folder.folderInfo.RetrieveFullPath().ToString() + "...";
+                                                            lblFolder.Text = "Importing items from " + folder.folderInfo.RetrieveFullPath() + "...";
                                                             if (sp != null)
                                                             {
                                                                 logListView.AddObject(sp);
@@ -901,7 +901,7 @@ namespace CymeFen
 
                                                         progbar.Maximum = folderMessagesCollections.Count + 1;
                                                         lblFolder.Text = "";
-                                                        lblFolder.Text = "Importing items from " + folder.folderInfo.RetrieveFullPath().ToString() + "...";
+                                                        lblFolder.Text = "Importing items from " + folder.folderInfo.RetrieveFullPath() + "...";
                                                         if (sp != null)
                                                         {
                                                             logListView.AddObject(sp);
@@ -913,7 +913,7 @@ namespace CymeFen
                                                     if (folderMessagesCollections.Count > 0)
                                                     {
                                                         int i = 0;
-                                                        long counter = Convert.ToInt64(folderMessagesCollections.Count);
+                                                        long counter = folderMessagesCollections.Count;
 
 
                                                         foreach (var eM in folderMessagesCollections)
@@ -968,7 +968,7 @@ namespace CymeFen
                                                                     {
                                                                         if (message.Subject != null)
                                                                         {
-                                                                            lblFolder.Text = "" + i + " of " + counter + " messages - " + message.Subject.ToString() + "";
+                                                                            lblFolder.Text = "" + i + " of " + counter + " messages - " + message.Subject + "";
                                                                         }
                                                                         if (sp != null)
                                                                         {
@@ -980,7 +980,7 @@ namespace CymeFen
                                                                 {
                                                                     if (message.Subject != null)
                                                                     {
-                                                                        lblFolder.Text = "" + i + " of " + counter + " messages - " + message.Subject.ToString() + "";
+                                                                        lblFolder.Text = "" + i + " of " + counter + " messages - " + message.Subject + "";
                                                                     }
                                                                     if (sp != null)
                                                                     {
@@ -1136,11 +1136,11 @@ namespace CymeFen
                                                 clsFolderList folder = new clsFolderList();
                                                 folder.folderInfo = personalStorage.GetFolderById(item1.folderInfo.EntryId);
 
-                                                string DESTI = destinationPSTPath + "\\" + DestinationStoreName + "\\" + CleanFolderPath(folder.folderInfo.RetrieveFullPath().ToString());
+                                                string DESTI = destinationPSTPath + "\\" + DestinationStoreName + "\\" + CleanFolderPath(folder.folderInfo.RetrieveFullPath());
 
                                                 sp = new savingLogProgress();
                                                 sp.mailbox_name = DestinationStoreName;
-                                                sp.folder_path = folder.folderInfo.RetrieveFullPath().ToString();
+                                                sp.folder_path = folder.folderInfo.RetrieveFullPath();
                                                 sp.loaded_message_count = folder.folderInfo.ContentCount;
                                                 sp.saved_message_count = 0;
 
@@ -1153,13 +1153,13 @@ namespace CymeFen
                                                         progbar.Invoke((MethodInvoker)delegate ()
                                                         {
                                                             lblFolder.Text = "";
-                                                            lblFolder.Text = "Importing items from " + folder.folderInfo.RetrieveFullPath().ToString() + "...";
+                                                            lblFolder.Text = "Importing items from " + folder.folderInfo.RetrieveFullPath() + "...";
                                                         });
                                                     }
                                                     else
                                                     {
                                                         lblFolder.Text = "";
-                                                        lblFolder.Text = "Importing items from " + folder.folderInfo.RetrieveFullPath().ToString() + "...";
+                                                        lblFolder.Text = "Importing items from " + folder.folderInfo.RetrieveFullPath() + "...";
                                                     }
 
                                                     MessageInfoCollection folderMessagesCollections = folder.folderInfo.GetContents();
@@ -1170,7 +1170,7 @@ namespace CymeFen
                                                         {
                                                             progbar.Maximum = folderMessagesCollections.Count + 1;
                                                             lblFolder.Text = "";
-                                                            lblFolder.Text = "Importing items from " + folder.folderInfo.RetrieveFullPath().ToString() + "...";
+                                                            lblFolder.Text = "Importing items from " + folder.folderInfo.RetrieveFullPath() + "...";
                                                             if (sp != null)
                                                             {
                                                                 logListView.AddObject(sp);
@@ -1183,7 +1183,7 @@ namespace CymeFen
                                                     {
                                                         progbar.Maximum = folderMessagesCollections.Count + 1;
                                                         lblFolder.Text = "";
-                                                        lblFolder.Text = "Importing items from " + folder.folderInfo.RetrieveFullPath().ToString() + "...";
+                                                        lblFolder.Text = "Importing items from " + folder.folderInfo.RetrieveFullPath() + "...";
                                                         if (sp != null)
                                                         {
                                                             logListView.AddObject(sp);
@@ -1195,7 +1195,7 @@ namespace CymeFen
                                                     if (folderMessagesCollections.Count > 0)
                                                     {
                                                         int i = 0;
-                                                        long counter = Convert.ToInt64(folderMessagesCollections.Count);
+                                                        long counter = folderMessagesCollections.Count;
 
                                                         foreach (var eM in folderMessagesCollections)
                                                         {
@@ -1249,7 +1249,7 @@ namespace CymeFen
                                                                     {
                                                                         if (message.Subject != null)
                                                                         {
-                                                                            lblFolder.Text = "" + i + " of " + counter + " messages - " + message.Subject.ToString() + "";
+                                                                            lblFolder.Text = "" + i + " of " + counter + " messages - " + message.Subject + "";
                                                                         }
                                                                         if (sp != null)
                                                                         {
@@ -1261,7 +1261,7 @@ namespace CymeFen
                                                                 {
                                                                     if (message.Subject != null)
                                                                     {
-                                                                        lblFolder.Text = "" + i + " of " + counter + " messages - " + message.Subject.ToString() + "";
+                                                                        lblFolder.Text = "" + i + " of " + counter + " messages - " + message.Subject + "";
                                                                     }
                                                                     if (sp != null)
                                                                     {
@@ -1306,11 +1306,11 @@ namespace CymeFen
                                                 clsFolderList folder = new clsFolderList();
                                                 folder.folderInfo = personalStorage.GetFolderById(item1.folderInfo.EntryId);
 
-                                                string DestinationMboxPath = destinationPSTPath + "\\" + DestinationStoreName + "\\" + CleanFolderPath(folder.folderInfo.RetrieveFullPath().ToString());
+                                                string DestinationMboxPath = destinationPSTPath + "\\" + DestinationStoreName + "\\" + CleanFolderPath(folder.folderInfo.RetrieveFullPath());
 
                                                 sp = new savingLogProgress();
                                                 sp.mailbox_name = DestinationStoreName;
-                                                sp.folder_path = folder.folderInfo.RetrieveFullPath().ToString();
+                                                sp.folder_path = folder.folderInfo.RetrieveFullPath();
                                                 sp.loaded_message_count = folder.folderInfo.ContentCount;
                                                 sp.saved_message_count = 0;
 
@@ -1346,7 +1346,7 @@ namespace CymeFen
                                                             progbar.Invoke((MethodInvoker)delegate ()
                                                             {
                                                                 lblFolder.Text = "";
-                                                                lblFolder.Text = "Importing items from " + folder.folderInfo.RetrieveFullPath().ToString() + "...";
+                                                                lblFolder.Text = "Importing items from " + folder.folderInfo.RetrieveFullPath() + "...";
                                                                 if (sp != null)
                                                                 {
                                                                     logListView.AddObject(sp);
@@ -1358,7 +1358,7 @@ namespace CymeFen
                                                         else
                                                         {
                                                             lblFolder.Text = "";
-                                                            lblFolder.Text = "Importing items from " + folder.folderInfo.RetrieveFullPath().ToString() + "...";
+                                                            lblFolder.Text = "Importing items from " + folder.folderInfo.RetrieveFullPath() + "...";
                                                             if (sp != null)
                                                             {
                                                                 logListView.AddObject(sp);
@@ -1376,20 +1376,20 @@ namespace CymeFen
                                                             {
                                                                 progbar.Maximum = folderMessagesCollections.Count + 1;
                                                                 lblFolder.Text = "";
-                                                                lblFolder.Text = "Importing items from " + folder.folderInfo.RetrieveFullPath().ToString() + "...";
+                                                                lblFolder.Text = "Importing items from " + folder.folderInfo.RetrieveFullPath() + "...";
                                                             });
                                                         }
                                                         else
                                                         {
                                                             progbar.Maximum = folderMessagesCollections.Count + 1;
                                                             lblFolder.Text = "";
-                                                            lblFolder.Text = "Importing items from " + folder.folderInfo.RetrieveFullPath().ToString() + "...";
+                                                            lblFolder.Text = "Importing items from " + folder.folderInfo.RetrieveFullPath() + "...";
                                                         }
 
                                                         if (folderMessagesCollections.Count > 0)
                                                         {
                                                             int i = 0;
-                                                            long counter = Convert.ToInt64(folderMessagesCollections.Count);
+                                                            long counter = folderMessagesCollections.Count;
                                                             foreach (var eM in folderMessagesCollections)
                                                             {
                                                                 i++;
@@ -1433,7 +1433,7 @@ namespace CymeFen
                                                                         {
                                                                             if (message.Subject != null)
                                                                             {
-                                                                                lblFolder.Text = "" + i + " of " + counter + " messages - " + message.Subject.ToString() + "";
+                                                                                lblFolder.Text = "" + i + " of " + counter + " messages - " + message.Subject + "";
                                                                             }
                                                                             if (sp != null)
                                                                             {
@@ -1445,7 +1445,7 @@ namespace CymeFen
                                                                     {
                                                                         if (message.Subject != null)
                                                                         {
-                                                                            lblFolder.Text = "" + i + " of " + counter + " messages - " + message.Subject.ToString() + "";
+                                                                            lblFolder.Text = "" + i + " of " + counter + " messages - " + message.Subject + "";
                                                                         }
                                                                         if (sp != null)
                                                                         {
@@ -1500,12 +1500,12 @@ namespace CymeFen
                                                 clsFolderList folder = new clsFolderList();
                                                 folder.folderInfo = personalStorage.GetFolderById(item1.folderInfo.EntryId);
 
-                                                string DESTI = destinationPSTPath + "\\" + DestinationStoreName + "\\" + CleanFolderPath(folder.folderInfo.RetrieveFullPath().ToString());
+                                                string DESTI = destinationPSTPath + "\\" + DestinationStoreName + "\\" + CleanFolderPath(folder.folderInfo.RetrieveFullPath());
                                                 System.IO.Directory.CreateDirectory(DESTI);
 
                                                 sp = new savingLogProgress();
                                                 sp.mailbox_name = DestinationStoreName;
-                                                sp.folder_path = folder.folderInfo.RetrieveFullPath().ToString();
+                                                sp.folder_path = folder.folderInfo.RetrieveFullPath();
                                                 sp.loaded_message_count = folder.folderInfo.ContentCount;
                                                 sp.saved_message_count = 0;
 
@@ -1516,7 +1516,7 @@ namespace CymeFen
                                                         progbar.Invoke((MethodInvoker)delegate ()
                                                         {
                                                             lblFolder.Text = "";
-                                                            lblFolder.Text = "Importing items from " + folder.folderInfo.RetrieveFullPath().ToString() + "...";
+                                                            lblFolder.Text = "Importing items from " + folder.folderInfo.RetrieveFullPath() + "...";
                                                             if (sp != null)
                                                             {
                                                                 logListView.AddObject(sp);
@@ -1528,7 +1528,7 @@ namespace CymeFen
                                                     else
                                                     {
                                                         lblFolder.Text = "";
-                                                        lblFolder.Text = "Importing items from " + folder.folderInfo.RetrieveFullPath().ToString() + "...";
+                                                        lblFolder.Text = "Importing items from " + folder.folderInfo.RetrieveFullPath() + "...";
                                                         if (sp != null)
                                                         {
                                                             logListView.AddObject(sp);
@@ -1545,20 +1545,20 @@ namespace CymeFen
                                                         {
                                                             progbar.Maximum = folderMessagesCollections.Count + 1;
                                                             lblFolder.Text = "";
-                                                            lblFolder.Text = "Importing items from " + folder.folderInfo.RetrieveFullPath().ToString() + "...";
+                                                            lblFolder.Text = "Importing items from " + folder.folderInfo.RetrieveFullPath() + "...";
                                                         });
                                                     }
                                                     else
                                                     {
                                                         progbar.Maximum = folderMessagesCollections.Count + 1;
                                                         lblFolder.Text = "";
-                                                        lblFolder.Text = "Importing items from " + folder.folderInfo.RetrieveFullPath().ToString() + "...";
+                                                        lblFolder.Text = "Importing items from " + folder.folderInfo.RetrieveFullPath() + "...";
                                                     }
 
                                                     if (folderMessagesCollections.Count > 0)
                                                     {
                                                         int i = 0;
-                                                        long counter = Convert.ToInt64(folderMessagesCollections.Count);
+                                                        long counter = folderMessagesCollections.Count;
 
                                                         foreach (var eM in folderMessagesCollections)
                                                         {
@@ -1622,7 +1622,7 @@ namespace CymeFen
                                                                     {
                                                                         if (message.Subject != null)
                                                                         {
-                                                                            lblFolder.Text = "" + i + " of " + counter + " messages - " + message.Subject.ToString() + "";
+                                                                            lblFolder.Text = "" + i + " of " + counter + " messages - " + message.Subject + "";
                                                                         }
                                                                         if (sp != null)
                                                                         {
@@ -1634,7 +1634,7 @@ namespace CymeFen
                                                                 {
                                                                     if (message.Subject != null)
                                                                     {
-                                                                        lblFolder.Text = "" + i + " of " + counter + " messages - " + message.Subject.ToString() + "";
+                                                                        lblFolder.Text = "" + i + " of " + counter + " messages - " + message.Subject + "";
                                                                     }
                                                                     if (sp != null)
                                                                     {
@@ -1678,12 +1678,12 @@ namespace CymeFen
                                                 clsFolderList folder = new clsFolderList();
                                                 folder.folderInfo = personalStorage.GetFolderById(item1.folderInfo.EntryId);
 
-                                                string DESTI = destinationPSTPath + "\\" + DestinationStoreName + "\\" + CleanFolderPath(folder.folderInfo.RetrieveFullPath().ToString());
+                                                string DESTI = destinationPSTPath + "\\" + DestinationStoreName + "\\" + CleanFolderPath(folder.folderInfo.RetrieveFullPath());
                                                 System.IO.Directory.CreateDirectory(DESTI);
 
                                                 sp = new savingLogProgress();
                                                 sp.mailbox_name = DestinationStoreName;
-                                                sp.folder_path = folder.folderInfo.RetrieveFullPath().ToString();
+                                                sp.folder_path = folder.folderInfo.RetrieveFullPath();
                                                 sp.loaded_message_count = folder.folderInfo.ContentCount;
                                                 sp.saved_message_count = 0;
 
@@ -1694,7 +1694,7 @@ namespace CymeFen
                                                         progbar.Invoke((MethodInvoker)delegate ()
                                                         {
                                                             lblMessage.Text = "";
-                                                            lblFolder.Text = "Importing items from " + folder.folderInfo.RetrieveFullPath().ToString() + "...";
+                                                            lblFolder.Text = "Importing items from " + folder.folderInfo.RetrieveFullPath() + "...";
                                                             if (sp != null)
                                                             {
                                                                 logListView.AddObject(sp);
@@ -1706,7 +1706,7 @@ namespace CymeFen
                                                     else
                                                     {
                                                         lblMessage.Text = "";
-                                                        lblFolder.Text = "Importing items from " + folder.folderInfo.RetrieveFullPath().ToString() + "...";
+                                                        lblFolder.Text = "Importing items from " + folder.folderInfo.RetrieveFullPath() + "...";
                                                         if (sp != null)
                                                         {
                                                             logListView.AddObject(sp);
@@ -1723,20 +1723,20 @@ namespace CymeFen
                                                         {
                                                             progbar.Maximum = folderMessagesCollections.Count + 1;
                                                             lblMessage.Text = "";
-                                                            lblFolder.Text = "Importing items from " + folder.folderInfo.RetrieveFullPath().ToString() + "...";
+                                                            lblFolder.Text = "Importing items from " + folder.folderInfo.RetrieveFullPath() + "...";
                                                         });
                                                     }
                                                     else
                                                     {
                                                         progbar.Maximum = folderMessagesCollections.Count + 1;
                                                         lblMessage.Text = "";
-                                                        lblFolder.Text = "Importing items from " + folder.folderInfo.RetrieveFullPath().ToString() + "...";
+                                                        lblFolder.Text = "Importing items from " + folder.folderInfo.RetrieveFullPath() + "...";
                                                     }
 
                                                     if (folderMessagesCollections.Count > 0)
                                                     {
                                                         int i = 0;
-                                                        long counter = Convert.ToInt64(folderMessagesCollections.Count);
+                                                        long counter = folderMessagesCollections.Count;
 
                                                         foreach (var eM in folderMessagesCollections)
                                                         {
@@ -1798,7 +1798,7 @@ namespace CymeFen
                                                                     {
                                                                         if (message.Subject != null)
                                                                         {
-                                                                            lblFolder.Text = "" + i + " of " + counter + " messages - " + message.Subject.ToString() + "";
+                                                                            lblFolder.Text = "" + i + " of " + counter + " messages - " + message.Subject + "";
                                                                         }
                                                                         if (sp != null)
                                                                         {
@@ -1810,7 +1810,7 @@ namespace CymeFen
                                                                 {
                                                                     if (message.Subject != null)
                                                                     {
-                                                                        lblFolder.Text = "" + i + " of " + counter + " messages - " + message.Subject.ToString() + "";
+                                                                        lblFolder.Text = "" + i + " of " + counter + " messages - " + message.Subject + "";
                                                                     }
                                                                     if (sp != null)
                                                                     {

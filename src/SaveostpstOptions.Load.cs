@@ -172,7 +172,7 @@ namespace CymeFen
         /// caller and it stays visible as a separate frame in stack traces.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void SaveostpstOptions_Load(object e, EventArgs i)
+        private void SaveostpstOptions_Load(object sender, EventArgs e)
         {
             // The state is reset at the start of every load, so a cancel flag left over from an
             // earlier use of the form never carries into a new conversion.

@@ -1,6 +1,5 @@
 using System.Runtime.CompilerServices;
 using CymeFen;
-using CymeFen;
 using System.Collections;
 using System.Collections.Generic;
 using System.Windows.Forms;

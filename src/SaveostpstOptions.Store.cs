@@ -274,7 +274,7 @@ namespace CymeFen
             folder = FolderBrowse.ShowDialog();
             if (folder == DialogResult.OK)
             {
-                destinationPSTPath = FolderBrowse.SelectedPath.ToString();
+                destinationPSTPath = FolderBrowse.SelectedPath;
                 if (destinationPSTPath != "")
                 {
                     txtSaveTo.Text = destinationPSTPath;
@@ -444,8 +444,7 @@ namespace CymeFen
                                     {
                                         strnewarrRecip = newarrRecip[0];
                                         strnewarrRecip1 = newarrRecip[1];
-                                        string newDataToAdd = strnewarrRecip1.Replace(">", "");
-                                        strnewarrRecip1 = newDataToAdd;
+                                        strnewarrRecip1 = strnewarrRecip1.Replace(">", "");
                                     }
                                     // When the name equals the address, only the single-argument
                                     // form is used, so the address is not repeated as a display
@@ -492,8 +491,7 @@ namespace CymeFen
                                     {
                                         strnewarrRecip = newarrRecip[0];
                                         strnewarrRecip1 = newarrRecip[1];
-                                        string newDataToAdd = strnewarrRecip1.Replace(">", "");
-                                        strnewarrRecip1 = newDataToAdd;
+                                        strnewarrRecip1 = strnewarrRecip1.Replace(">", "");
                                     }
                                     if (strnewarrRecip == strnewarrRecip1)
                                     {
@@ -537,8 +535,7 @@ namespace CymeFen
                                     {
                                         strnewarrRecip = newarrRecip[0];
                                         strnewarrRecip1 = newarrRecip[1];
-                                        string newDataToAdd = strnewarrRecip1.Replace(">", "");
-                                        strnewarrRecip1 = newDataToAdd;
+                                        strnewarrRecip1 = strnewarrRecip1.Replace(">", "");
                                     }
                                     if (strnewarrRecip == strnewarrRecip1)
                                     {
@@ -582,8 +579,7 @@ namespace CymeFen
                                     {
                                         strnewarrRecip = newarrRecip[0];
                                         strnewarrRecip1 = newarrRecip[1];
-                                        string newDataToAdd = strnewarrRecip1.Replace(">", "");
-                                        strnewarrRecip1 = newDataToAdd;
+                                        strnewarrRecip1 = strnewarrRecip1.Replace(">", "");
                                     }
                                     if (strnewarrRecip == strnewarrRecip1)
                                     {
@@ -817,11 +813,11 @@ namespace CymeFen
                                         MailboxAddress sender = (MailboxAddress)objFrom[i];
                                         if (sender != null)
                                         {
-                                            (objMapi).SenderName = RemoveSpaceD(sender.DisplayName);
-                                            (objMapi).SenderEmailAddress = RemoveSpaceD(sender.EmailAddress);
-                                            (objMapi).SenderSmtpAddress = RemoveSpaceD(sender.EmailAddress);
-                                            (objMapi).SentRepresentingName = RemoveSpaceD(sender.DisplayName);
-                                            (objMapi).SentRepresentingEmailAddress = RemoveSpaceD(sender.EmailAddress);
+                                            objMapi.SenderName = RemoveSpaceD(sender.DisplayName);
+                                            objMapi.SenderEmailAddress = RemoveSpaceD(sender.EmailAddress);
+                                            objMapi.SenderSmtpAddress = RemoveSpaceD(sender.EmailAddress);
+                                            objMapi.SentRepresentingName = RemoveSpaceD(sender.DisplayName);
+                                            objMapi.SentRepresentingEmailAddress = RemoveSpaceD(sender.EmailAddress);
                                         }
                                     }
                                     catch (Exception)
