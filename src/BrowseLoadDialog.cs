@@ -403,8 +403,8 @@ namespace CymeFen
 				foreach (FileInfo fileInfo in files)
 				{
 					string extension = fileInfo.Extension;
-					string text = extension.ToLower();
-					if (text == ".edb" || text == ".mbx" || text == ".mbox")
+					string lowerExtension = extension.ToLower();
+					if (lowerExtension == ".edb" || lowerExtension == ".mbx" || lowerExtension == ".mbox")
 					{
 						try
 						{
@@ -468,19 +468,17 @@ namespace CymeFen
 				string[] directories = Directory.GetDirectories(filePath);
 				if (directories.Length != 0)
 				{
-					string[] array = directories;
-					foreach (string text in array)
+					foreach (string directory in directories)
 					{
 						try
 						{
-							text.Substring(text.LastIndexOf('\\') + 1, text.Length - text.LastIndexOf('\\') - 1);
-							DirectoryInfo directoryInfo = new DirectoryInfo(text);
+							DirectoryInfo directoryInfo = new DirectoryInfo(directory);
 							FileInfo[] files = directoryInfo.GetFiles();
 							foreach (FileInfo fileInfo in files)
 							{
 								string extension = fileInfo.Extension;
-								string text2 = extension.ToLower();
-								if (text2 == ".edb" || text2 == ".mbx" || text2 == ".mbox")
+								string lowerExtension = extension.ToLower();
+								if (lowerExtension == ".edb" || lowerExtension == ".mbx" || lowerExtension == ".mbox")
 								{
 									try
 									{
@@ -526,11 +524,11 @@ namespace CymeFen
 							}
 							try
 							{
-								analyseFoldersAndSubFolder(text);
+								analyseFoldersAndSubFolder(directory);
 							}
-							catch (Exception ex2)
+							catch (Exception ex)
 							{
-								MessageBox.Show(ex2.Message);
+								MessageBox.Show(ex.Message);
 							}
 						}
 						catch (UnauthorizedAccessException)
@@ -540,24 +538,24 @@ namespace CymeFen
 				}
 				else
 				{
-					DirectoryInfo directoryInfo2 = new DirectoryInfo(filePath);
-					FileInfo[] files2 = directoryInfo2.GetFiles();
-					foreach (FileInfo fileInfo2 in files2)
+					DirectoryInfo directoryInfo = new DirectoryInfo(filePath);
+					FileInfo[] files = directoryInfo.GetFiles();
+					foreach (FileInfo fileInfo in files)
 					{
-						string extension2 = fileInfo2.Extension;
-						if (extension2.ToLower() == ".nsf")
+						string extension = fileInfo.Extension;
+						if (extension.ToLower() == ".nsf")
 						{
 							try
 							{
-								string fullName2 = fileInfo2.FullName;
-								string name2 = fileInfo2.Name;
-								name2 = name2.ToLower();
-								name2 = name2.Replace(".nsf", "");
-								long length2 = fileInfo2.Length;
+								string fullName = fileInfo.FullName;
+								string name = fileInfo.Name;
+								name = name.ToLower();
+								name = name.Replace(".nsf", "");
+								long length = fileInfo.Length;
 								sourceFileList item = new sourceFileList
 								{
-									FilePath = fullName2,
-									FileName = name2
+									FilePath = fullName,
+									FileName = name
 								};
 								sourceFileListData.Add(item);
 								flistBxSourcePath.AddObjects(sourceFileListData);
@@ -589,15 +587,15 @@ namespace CymeFen
 					string fileName = openFileDialog.FileName;
 					if (!fileIsExists(fileName))
 					{
-						string fileName2 = Path.GetFileName(fileName);
-						fileName2 = fileName2.ToLower();
-						fileName2 = fileName2.Replace(".mbx", "");
-						fileName2 = fileName2.Replace(".edb", "");
-						fileName2 = fileName2.Replace(".mbox", "");
+						string name = Path.GetFileName(fileName);
+						name = name.ToLower();
+						name = name.Replace(".mbx", "");
+						name = name.Replace(".edb", "");
+						name = name.Replace(".mbox", "");
 						sourceFileList item = new sourceFileList
 						{
 							FilePath = fileName,
-							FileName = fileName2
+							FileName = name
 						};
 						sourceFileListData.Add(item);
 					}
@@ -629,9 +627,9 @@ namespace CymeFen
 						analyseFolders(selectedPath);
 						flistBxSourcePath.AddObjects(sourceFileListData);
 					}
-					catch (Exception ex2)
+					catch (Exception ex)
 					{
-						MessageBox.Show(ex2.Message);
+						MessageBox.Show(ex.Message);
 					}
 				}
 			}

@@ -106,7 +106,7 @@ namespace CymeFen
                                     // CreateStore runs once per source file before any folder is
                                     // copied. The size check inside the loop may call it again.
                                     CreateStore(getPSTPath(destinationPSTPath), DestinationStoreName);
-                                    foreach (clsFolderList item1 in this.FolderList)
+                                    foreach (clsFolderList folderItem in this.FolderList)
                                     {
                                         if (IsForceClose == true)
                                         {
@@ -116,7 +116,7 @@ namespace CymeFen
 
                                         // Only folders whose tree node is checked are exported.
                                         // The node is matched by its full path.
-                                        if (FolderisCheck(item1.TreeNode.FullPath))
+                                        if (FolderisCheck(folderItem.TreeNode.FullPath))
                                         {
 
                                             try
@@ -127,7 +127,7 @@ namespace CymeFen
                                                 // the storage opened above. Its contents are then
                                                 // read through this instance rather than through the
                                                 // FolderInfo object held in the list.
-                                                folder.folderInfo = personalStorage.GetFolderById(item1.folderInfo.EntryId);
+                                                folder.folderInfo = personalStorage.GetFolderById(folderItem.folderInfo.EntryId);
 
                                                 // Rollover applies only when the option is ticked
                                                 // and the entered size is non-zero.
@@ -242,7 +242,7 @@ namespace CymeFen
                                                     {
                                                         int i = 0;
                                                         long counter = folderMessagesCollections.Count;
-                                                        foreach (var eM in folderMessagesCollections)
+                                                        foreach (var messageInfo in folderMessagesCollections)
                                                         {
                                                             i++;
 
@@ -261,7 +261,7 @@ namespace CymeFen
 
                                                             try
                                                             {
-                                                                MapiMessage message = personalStorage.ExtractMessage(eM);
+                                                                MapiMessage message = personalStorage.ExtractMessage(messageInfo);
 
                                                                 // A message that fails to extract or add is dropped
                                                                 // by the empty catch below, and the loop goes on.
@@ -321,7 +321,7 @@ namespace CymeFen
                                 if (SelectedFormat == "MSG" || SelectedFormat == "MSG\\UNICODE" || SelectedFormat == "MSG\\ANSI")
                                 {
 
-                                    foreach (clsFolderList item1 in this.FolderList)
+                                    foreach (clsFolderList folderItem in this.FolderList)
                                     {
                                         if (IsForceClose == true)
                                         {
@@ -329,13 +329,13 @@ namespace CymeFen
                                         }
 
 
-                                        if (FolderisCheck(item1.TreeNode.FullPath))
+                                        if (FolderisCheck(folderItem.TreeNode.FullPath))
                                         {
 
                                             try
                                             {
                                                 clsFolderList folder = new clsFolderList();
-                                                folder.folderInfo = personalStorage.GetFolderById(item1.folderInfo.EntryId);
+                                                folder.folderInfo = personalStorage.GetFolderById(folderItem.folderInfo.EntryId);
 
                                                 // The directory is created before the contents are
                                                 // read, so checked folders that hold no messages
@@ -401,7 +401,7 @@ namespace CymeFen
                                                     {
                                                         int i = 0;
                                                         long counter = folderMessagesCollections.Count;
-                                                        foreach (var eM in folderMessagesCollections)
+                                                        foreach (var messageInfo in folderMessagesCollections)
                                                         {
                                                             i++;
 
@@ -414,7 +414,7 @@ namespace CymeFen
 
                                                             try
                                                             {
-                                                                MapiMessage message = personalStorage.ExtractMessage(eM);
+                                                                MapiMessage message = personalStorage.ExtractMessage(messageInfo);
 
                                                                 string fileName = message.Subject;
                                                                 if (string.IsNullOrEmpty(fileName))
@@ -548,7 +548,7 @@ namespace CymeFen
                                     System.IO.Directory.CreateDirectory(PDFRoot);
                                     TEMP = TEMP + "\\Merge";
 
-                                    foreach (clsFolderList item1 in this.FolderList)
+                                    foreach (clsFolderList folderItem in this.FolderList)
                                     {
                                         if (IsForceClose == true)
                                         {
@@ -556,13 +556,13 @@ namespace CymeFen
                                         }
 
 
-                                        if (FolderisCheck(item1.TreeNode.FullPath))
+                                        if (FolderisCheck(folderItem.TreeNode.FullPath))
                                         {
 
                                             try
                                             {
                                                 clsFolderList folder = new clsFolderList();
-                                                folder.folderInfo = personalStorage.GetFolderById(item1.folderInfo.EntryId);
+                                                folder.folderInfo = personalStorage.GetFolderById(folderItem.folderInfo.EntryId);
 
                                                 string DESTIPDF = PDFRoot + "\\" + CleanFolderPath(folder.folderInfo.RetrieveFullPath());
 
@@ -628,7 +628,7 @@ namespace CymeFen
                                                         int i = 0;
                                                         long counter = folderMessagesCollections.Count;
 
-                                                        foreach (var eM in folderMessagesCollections)
+                                                        foreach (var messageInfo in folderMessagesCollections)
                                                         {
                                                             // In this branch i is not advanced before the check,
                                                             // unlike the other branches. A cancel is picked up
@@ -642,7 +642,7 @@ namespace CymeFen
 
                                                             try
                                                             {
-                                                                MapiMessage message = personalStorage.ExtractMessage(eM);
+                                                                MapiMessage message = personalStorage.ExtractMessage(messageInfo);
 
                                                                 // Tasks, contacts, journal entries, sticky notes and
                                                                 // sharing items produce no output. The test is
@@ -832,7 +832,7 @@ namespace CymeFen
 
                                     }
 
-                                    foreach (clsFolderList item1 in this.FolderList)
+                                    foreach (clsFolderList folderItem in this.FolderList)
                                     {
                                         if (IsForceClose == true)
                                         {
@@ -840,14 +840,14 @@ namespace CymeFen
                                         }
 
 
-                                        if (FolderisCheck(item1.TreeNode.FullPath))
+                                        if (FolderisCheck(folderItem.TreeNode.FullPath))
                                         {
 
                                             try
                                             {
 
                                                 clsFolderList folder = new clsFolderList();
-                                                folder.folderInfo = personalStorage.GetFolderById(item1.folderInfo.EntryId);
+                                                folder.folderInfo = personalStorage.GetFolderById(folderItem.folderInfo.EntryId);
 
                                                 string DESTI = TEMP + "\\" + CleanFolderPath(folder.folderInfo.RetrieveFullPath());
 
@@ -916,7 +916,7 @@ namespace CymeFen
                                                         long counter = folderMessagesCollections.Count;
 
 
-                                                        foreach (var eM in folderMessagesCollections)
+                                                        foreach (var messageInfo in folderMessagesCollections)
                                                         {
                                                             i++;
                                                             if (IsForceClose == true || (SoftwareAs != "Free") && i > 30)
@@ -927,7 +927,7 @@ namespace CymeFen
                                                             sp.saved_message_count = i;
                                                             try
                                                             {
-                                                                MapiMessage message = personalStorage.ExtractMessage(eM);
+                                                                MapiMessage message = personalStorage.ExtractMessage(messageInfo);
 
                                                                 if (!(message.MessageClass.ToLower().Contains("ipm.task") ||
                                                                     message.MessageClass.ToLower().Contains("ipm.contact") ||
@@ -1120,7 +1120,7 @@ namespace CymeFen
                                 // staging copy and no archive.
                                 if (SelectedFormat == "EML\\Multi Folder PST")
                                 {
-                                    foreach (clsFolderList item1 in this.FolderList)
+                                    foreach (clsFolderList folderItem in this.FolderList)
                                     {
                                         if (IsForceClose == true)
                                         {
@@ -1128,13 +1128,13 @@ namespace CymeFen
                                         }
 
 
-                                        if (FolderisCheck(item1.TreeNode.FullPath))
+                                        if (FolderisCheck(folderItem.TreeNode.FullPath))
                                         {
 
                                             try
                                             {
                                                 clsFolderList folder = new clsFolderList();
-                                                folder.folderInfo = personalStorage.GetFolderById(item1.folderInfo.EntryId);
+                                                folder.folderInfo = personalStorage.GetFolderById(folderItem.folderInfo.EntryId);
 
                                                 string DESTI = destinationPSTPath + "\\" + DestinationStoreName + "\\" + CleanFolderPath(folder.folderInfo.RetrieveFullPath());
 
@@ -1197,7 +1197,7 @@ namespace CymeFen
                                                         int i = 0;
                                                         long counter = folderMessagesCollections.Count;
 
-                                                        foreach (var eM in folderMessagesCollections)
+                                                        foreach (var messageInfo in folderMessagesCollections)
                                                         {
                                                             i++;
                                                             if (IsForceClose == true || (SoftwareAs != "Free") && i > 30)
@@ -1208,7 +1208,7 @@ namespace CymeFen
                                                             sp.saved_message_count = i;
                                                             try
                                                             {
-                                                                MapiMessage message = personalStorage.ExtractMessage(eM);
+                                                                MapiMessage message = personalStorage.ExtractMessage(messageInfo);
 
                                                                 if (!(message.MessageClass.ToLower().Contains("ipm.task") ||
                                                                     message.MessageClass.ToLower().Contains("ipm.contact") ||
@@ -1289,7 +1289,7 @@ namespace CymeFen
 
                                 if (SelectedFormat == "MBOX")
                                 {
-                                    foreach (clsFolderList item1 in this.FolderList)
+                                    foreach (clsFolderList folderItem in this.FolderList)
                                     {
                                         if (IsForceClose == true)
                                         {
@@ -1297,14 +1297,14 @@ namespace CymeFen
                                         }
 
 
-                                        if (FolderisCheck(item1.TreeNode.FullPath))
+                                        if (FolderisCheck(folderItem.TreeNode.FullPath))
                                         {
 
                                             try
                                             {
 
                                                 clsFolderList folder = new clsFolderList();
-                                                folder.folderInfo = personalStorage.GetFolderById(item1.folderInfo.EntryId);
+                                                folder.folderInfo = personalStorage.GetFolderById(folderItem.folderInfo.EntryId);
 
                                                 string DestinationMboxPath = destinationPSTPath + "\\" + DestinationStoreName + "\\" + CleanFolderPath(folder.folderInfo.RetrieveFullPath());
 
@@ -1390,7 +1390,7 @@ namespace CymeFen
                                                         {
                                                             int i = 0;
                                                             long counter = folderMessagesCollections.Count;
-                                                            foreach (var eM in folderMessagesCollections)
+                                                            foreach (var messageInfo in folderMessagesCollections)
                                                             {
                                                                 i++;
                                                                 if (IsForceClose == true || (SoftwareAs != "Free") && i > 30)
@@ -1401,7 +1401,7 @@ namespace CymeFen
                                                                 sp.saved_message_count = i;
                                                                 try
                                                                 {
-                                                                    MapiMessage message = personalStorage.ExtractMessage(eM);
+                                                                    MapiMessage message = personalStorage.ExtractMessage(messageInfo);
 
                                                                     // Items of the excluded classes are left out of the
                                                                     // mbox file. The progress label still advances for
@@ -1484,7 +1484,7 @@ namespace CymeFen
 
                                 if (SelectedFormat == "EMLX")
                                 {
-                                    foreach (clsFolderList item1 in this.FolderList)
+                                    foreach (clsFolderList folderItem in this.FolderList)
                                     {
                                         if (IsForceClose == true)
                                         {
@@ -1492,13 +1492,13 @@ namespace CymeFen
                                         }
 
 
-                                        if (FolderisCheck(item1.TreeNode.FullPath))
+                                        if (FolderisCheck(folderItem.TreeNode.FullPath))
                                         {
 
                                             try
                                             {
                                                 clsFolderList folder = new clsFolderList();
-                                                folder.folderInfo = personalStorage.GetFolderById(item1.folderInfo.EntryId);
+                                                folder.folderInfo = personalStorage.GetFolderById(folderItem.folderInfo.EntryId);
 
                                                 string DESTI = destinationPSTPath + "\\" + DestinationStoreName + "\\" + CleanFolderPath(folder.folderInfo.RetrieveFullPath());
                                                 System.IO.Directory.CreateDirectory(DESTI);
@@ -1560,7 +1560,7 @@ namespace CymeFen
                                                         int i = 0;
                                                         long counter = folderMessagesCollections.Count;
 
-                                                        foreach (var eM in folderMessagesCollections)
+                                                        foreach (var messageInfo in folderMessagesCollections)
                                                         {
                                                             // The cancel is checked before i advances, so
                                                             // saved_message_count is not moved on for a message
@@ -1579,7 +1579,7 @@ namespace CymeFen
                                                             sp.saved_message_count = i;
                                                             try
                                                             {
-                                                                MapiMessage message = personalStorage.ExtractMessage(eM);
+                                                                MapiMessage message = personalStorage.ExtractMessage(messageInfo);
 
                                                                 if (!(message.MessageClass.ToLower().Contains("ipm.task") ||
                                                                     message.MessageClass.ToLower().Contains("ipm.contact") ||
@@ -1662,7 +1662,7 @@ namespace CymeFen
 
                                 if (SelectedFormat == "HTML")
                                 {
-                                    foreach (clsFolderList item1 in this.FolderList)
+                                    foreach (clsFolderList folderItem in this.FolderList)
                                     {
                                         if (IsForceClose == true)
                                         {
@@ -1670,13 +1670,13 @@ namespace CymeFen
                                         }
 
 
-                                        if (FolderisCheck(item1.TreeNode.FullPath))
+                                        if (FolderisCheck(folderItem.TreeNode.FullPath))
                                         {
 
                                             try
                                             {
                                                 clsFolderList folder = new clsFolderList();
-                                                folder.folderInfo = personalStorage.GetFolderById(item1.folderInfo.EntryId);
+                                                folder.folderInfo = personalStorage.GetFolderById(folderItem.folderInfo.EntryId);
 
                                                 string DESTI = destinationPSTPath + "\\" + DestinationStoreName + "\\" + CleanFolderPath(folder.folderInfo.RetrieveFullPath());
                                                 System.IO.Directory.CreateDirectory(DESTI);
@@ -1738,7 +1738,7 @@ namespace CymeFen
                                                         int i = 0;
                                                         long counter = folderMessagesCollections.Count;
 
-                                                        foreach (var eM in folderMessagesCollections)
+                                                        foreach (var messageInfo in folderMessagesCollections)
                                                         {
                                                             // As in EMLX, the cancel is checked before i
                                                             // advances.
@@ -1756,7 +1756,7 @@ namespace CymeFen
                                                             sp.saved_message_count = i;
                                                             try
                                                             {
-                                                                MapiMessage message = personalStorage.ExtractMessage(eM);
+                                                                MapiMessage message = personalStorage.ExtractMessage(messageInfo);
 
                                                                 if (!(message.MessageClass.ToLower().Contains("ipm.task") ||
                                                                     message.MessageClass.ToLower().Contains("ipm.contact") ||

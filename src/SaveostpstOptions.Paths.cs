@@ -225,8 +225,7 @@ namespace CymeFen
             if (File.Exists(pstpath))
             {
                 string ts;
-                DateTime RightNow = DateTime.Now;
-                ts = RightNow.ToString();
+                ts = DateTime.Now.ToString();
                 ts = ts.Replace(@"/", "");
                 ts = ts.Replace(@"\", "");
                 ts = ts.Replace(@":", "");

@@ -136,19 +136,18 @@ namespace CymeFen
                         // The following segments are then looked up or created under that parent.
                         try
                         {
-                            bool created = false;
-                            var items2 = t.EnumerateFolders();
+                            bool exists = false;
                             // There is no break, so if several children share the name, the last
                             // match becomes the current folder.
-                            foreach (Aspose.Email.Storage.Pst.FolderInfo item in items2)
+                            foreach (FolderInfo item in t.EnumerateFolders())
                             {
                                 if (item.DisplayName == st)
                                 {
-                                    created = true;
+                                    exists = true;
                                     t = item;
                                 }
                             }
-                            if (!created)
+                            if (!exists)
                             {
                                 t = t.AddSubFolder(st);
                             }
@@ -202,17 +201,16 @@ namespace CymeFen
                 {
                     try
                     {
-                        bool created = false;
-                        var items2 = t.EnumerateFolders();
-                        foreach (Aspose.Email.Storage.Pst.FolderInfo item in items2)
+                        bool exists = false;
+                        foreach (FolderInfo item in t.EnumerateFolders())
                         {
                             if (item.DisplayName == st)
                             {
-                                created = true;
+                                exists = true;
                                 t = item;
                             }
                         }
-                        if (!created)
+                        if (!exists)
                         {
                             // folderclass is reused across segments, so a value set here or in the
                             // name-based choice below also applies to every later segment created
